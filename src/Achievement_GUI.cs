@@ -1,0 +1,131 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityRuntimeServices = UnityScript.Lang.UnityRuntimeServices;
+
+[Serializable]
+public class Achievement_GUI : MonoBehaviour
+{
+	public GUISkin achievementSkin;
+
+	public string[] achievementTitles;
+
+	public Texture2D[] achievementGraphics;
+
+	public Texture2D[] achievementIncompleteGraphics;
+
+	public Texture2D completeGraphic;
+
+	public Texture2D incompleteGraphic;
+
+	[NonSerialized]
+	public static bool[] achievementsComplete = new bool[6];
+
+	[NonSerialized]
+	public static int pathogensDestroyed;
+
+	[NonSerialized]
+	public static bool[] levelsComplete = new bool[13];
+
+	[NonSerialized]
+	public static int randomPlays;
+
+	private int screenX;
+
+	private int screenY;
+
+	private float scrollPoint;
+
+	public Achievement_GUI()
+	{
+	}
+
+	/// <summary>
+	/// Each achievement column is screenX*0.3 wide and the scrollbar value shifts all columns by
+	/// that width per step; e.g. at 1920 wide, scrollPoint 2 moves everything left by 1152 pixels.
+	/// </summary>
+	public virtual void OnGUI()
+	{
+		bool trueValue = true;
+		UnityEngine.GUI.skin = achievementSkin;
+		float scrollOffset = 0f;
+		int index = 0;
+		UnityEngine.GUI.Box(new Rect((float)screenX * 0.05f, (float)screenY * 0.05f, (float)screenX * 0.2f, (float)screenX * 0.025f), RuntimeServices.op_Addition("Pathogens Destroyed: ", pathogensDestroyed));
+		// achievementTitles drives the loop, so achievementsComplete and both graphic arrays must
+		// have at least as many entries as there are titles.
+		for (int i = 0; i < ((Array)achievementTitles).Length; i = i + 1)
+		{
+			string title = achievementTitles[i];
+			scrollOffset = scrollPoint * (float)screenX * 0.3f;
+			if (achievementsComplete[index] == trueValue)
+			{
+				UnityEngine.GUI.DrawTexture(new Rect((float)screenX * 0.1f + (float)screenX * 0.3f * (float)index - scrollOffset, (float)screenY * 0.2f, (float)screenX * 0.3f, (float)screenX * 0.3f), achievementGraphics[index], ScaleMode.ScaleToFit);
+				UnityEngine.GUI.Box(new Rect((float)screenX * 0.325f + (float)screenX * 0.3f * (float)index - scrollOffset, (float)screenY * 0.7f, (float)screenX * 0.075f, (float)screenX * 0.075f), completeGraphic);
+			}
+			if (!achievementsComplete[index])
+			{
+				UnityEngine.GUI.DrawTexture(new Rect((float)screenX * 0.1f + (float)screenX * 0.3f * (float)index - scrollOffset, (float)screenY * 0.2f, (float)screenX * 0.3f, (float)screenX * 0.3f), achievementIncompleteGraphics[index], ScaleMode.ScaleToFit);
+				UnityEngine.GUI.Box(new Rect((float)screenX * 0.325f + (float)screenX * 0.3f * (float)index - scrollOffset, (float)screenY * 0.7f, (float)screenX * 0.075f, (float)screenX * 0.075f), incompleteGraphic);
+			}
+			UnityEngine.GUI.Box(new Rect((float)screenX * 0.1f + (float)screenX * 0.3f * (float)index - scrollOffset, (float)screenY * 0.7f, (float)screenX * 0.225f, (float)screenX * 0.075f), title);
+			index = index + 1;
+		}
+		// Value range 0 to 4 with a thumb size of 1 lets the view scroll across up to five extra
+		// column widths.
+		scrollPoint = UnityEngine.GUI.HorizontalScrollbar(new Rect((float)screenX * 0.05f, (float)screenY * 0.8f, (float)screenX * 0.9f, (float)screenY * 0.05f), scrollPoint, 1f, 0f, 4f);
+	}
+
+	/// <summary>
+	/// Achievements are recomputed from the static counters each time this object wakes; they are
+	/// only ever set, never cleared here.
+	/// </summary>
+	public virtual void Awake()
+	{
+		bool trueValue = true;
+		if (pathogensDestroyed >= 50)
+		{
+			achievementsComplete[0] = true;
+		}
+		if (pathogensDestroyed >= 200)
+		{
+			achievementsComplete[1] = true;
+		}
+		int completedCount = 0;
+		bool[] levels = levelsComplete;
+		for (int i = 0; i < ((Array)levels).Length; i = i + 1)
+		{
+			bool levelDone = levels[i];
+			if (levelDone == trueValue)
+			{
+				completedCount = completedCount + 1;
+			}
+		}
+		// Index 5 needs all 13 entries of levelsComplete to be true.
+		if (completedCount >= 13)
+		{
+			achievementsComplete[5] = true;
+		}
+		if (levelsComplete[11] == trueValue)
+		{
+			achievementsComplete[3] = true;
+		}
+		if (levelsComplete[10] == trueValue)
+		{
+			achievementsComplete[2] = true;
+		}
+		if (randomPlays >= 10)
+		{
+			achievementsComplete[4] = true;
+		}
+	}
+
+	/// <summary>
+	/// Screen size comes from the monitor resolution, not the window, so layout assumes full
+	/// screen.
+	/// </summary>
+	public virtual void Main()
+	{
+		screenX = UnityEngine.Screen.currentResolution.width;
+		screenY = UnityEngine.Screen.currentResolution.height;
+	}
+}

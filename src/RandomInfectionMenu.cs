@@ -1,0 +1,118 @@
+ using UnityEngine;
+
+
+/// <summary>
+/// Three picks are made in fixed order: setting, immune cell, enemy. The next scene loads once all
+/// three are made.
+/// </summary>
+public class RandomInfectionMenu : MonoBehaviour {
+	
+	/// <summary>
+	/// Static so they outlive the scene change. Pausemenu.WriteSave saves enemyChoice, randomEnemy
+	/// and cellChoice.
+	/// </summary>
+	public static string settingChoice;						// the connected random level to load
+	public static int enemyChoice;							// the type of enemy chosen (bacteria or virus)
+	public static int randomEnemy;							// what type chosen (ie. bacterium 3)
+	public static int cellChoice;							// what humoral or cellular immune response is given
+	
+	
+	bool settingChosen;
+	bool enemyChosen;
+	bool cellChosen;
+	
+	public float areaHeight;
+	public float areaWidth;
+	public AudioClip beep;
+	public GUISkin menuSkin;
+	
+	public virtual void  OnGUI (){
+bool hasSettingBeenChosen = true;
+	GUI.skin = menuSkin;	
+		
+		// select random level
+
+		if (settingChosen == false && cellChosen == false) {
+
+			// Uses Screen.width, the window size, where the other menus use the monitor
+			// resolution.
+			float x = Screen.width*0.5f - areaWidth*0.5f;
+			float y = Screen.height*0.5f - areaHeight*0.5f;
+		
+			GUILayout.BeginArea (new Rect(x,y,areaWidth,areaHeight));
+			if (GUILayout.Button("Capillary")) {
+				// Setting strings are scene names passed to Application.LoadLevel.
+				settingChoice = "RI Capillary";
+				settingChosen = true;
+				audio.PlayOneShot(beep);
+				}
+				
+			if (GUILayout.Button("Lymph Node")) {
+				settingChoice = "RI Lymph Node";
+				settingChosen = true;
+				audio.PlayOneShot(beep);
+				}
+				
+			if (GUILayout.Button("Tissue")) {
+				settingChoice = "RI Tissue";
+				settingChosen = true;
+				audio.PlayOneShot(beep);
+				}
+				
+			GUILayout.EndArea();
+		}
+		
+		// select immune cell type
+		
+		else if (settingChosen == hasSettingBeenChosen && cellChosen == false && enemyChosen == false){
+			float x = Screen.width*0.5f - areaWidth*0.5f;
+			float y = Screen.height*0.5f - areaHeight*0.5f;
+		
+			GUILayout.BeginArea (new Rect(x,y,areaWidth,areaHeight));
+			if (GUILayout.Button("T Cell")) {
+				cellChoice = 1;
+				cellChosen = true;
+				audio.PlayOneShot(beep);
+				}
+				
+			if (GUILayout.Button("Phagocyte")) {
+				cellChoice = 2;
+				cellChosen = true;
+				audio.PlayOneShot(beep);
+				}
+				
+			GUILayout.EndArea();
+		}
+		
+		// select enemy type
+		
+		else if (cellChosen == hasSettingBeenChosen && enemyChosen == false){
+			float x = Screen.width*0.5f - areaWidth*0.5f;
+			float y = Screen.height*0.5f - areaHeight*0.5f;
+		
+			GUILayout.BeginArea (new Rect(x,y,areaWidth,areaHeight));
+			if (GUILayout.Button("Bacteria")) {
+				enemyChoice = 1;
+				enemyChosen = true;
+				audio.PlayOneShot(beep);
+				// Random.value 0.4 gives ceil(1.2) = 2.
+				randomEnemy = (int)Mathf.Ceil(Random.value * 3);			// randomly choose a bacterium (range 1-3)
+				}
+				
+			if (GUILayout.Button("Virus")) {
+				enemyChoice = 2;
+				enemyChosen = true;
+				audio.PlayOneShot(beep);
+				randomEnemy = (int)Mathf.Ceil(Random.value * 3);			// randomly choose a virus (range 1-3)
+				}
+				
+			GUILayout.EndArea();
+		}
+		
+		
+		// This runs on every OnGUI call once all three flags are true.
+		if (settingChosen == hasSettingBeenChosen && enemyChosen == hasSettingBeenChosen && cellChosen == hasSettingBeenChosen) Application.LoadLevel (settingChoice);		// load level
+}
+
+public virtual void Main () {}
+}

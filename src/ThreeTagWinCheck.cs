@@ -1,0 +1,97 @@
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class ThreeTagWinCheck : MonoBehaviour
+{
+    public string targetTag;
+
+    public string target2Tag;
+
+    public string target3Tag;
+
+    public int targetMin;
+
+    public Transform newPrefab;
+
+    private int i;
+
+    private int j;
+
+    private int k;
+
+    public void Update()
+    {
+        // enemyChoice 1 or 2 overwrites the inspector tags every frame. Any other value keeps
+        // them.
+        bool bacteriaChosen = RandomInfectionMenu.enemyChoice == 1;
+        if (bacteriaChosen)
+        {
+            this.targetTag = "Bacterium 2";
+            this.target2Tag = "Infected Cell";
+            this.target3Tag = "Bacterium 4";
+        }
+        bool virusChosen = RandomInfectionMenu.enemyChoice == 2;
+        if (virusChosen)
+        {
+            this.targetTag = "Virus";
+            this.target2Tag = "Infected Cell";
+            this.target3Tag = "Virus 2";
+        }
+        this.i = 0;
+        this.j = 0;
+        this.k = 0;
+        GameObject[] firstTargets = GameObject.FindGameObjectsWithTag(this.targetTag);
+        int l = 0;
+        int firstLength = firstTargets.Length;
+        while (l < firstLength)
+        {
+            this.i++;
+            l++;
+        }
+        GameObject[] secondTargets = GameObject.FindGameObjectsWithTag(this.target2Tag);
+        int l2 = 0;
+        int secondLength = secondTargets.Length;
+        while (l2 < secondLength)
+        {
+            this.j++;
+            l2++;
+        }
+        GameObject[] thirdTargets = GameObject.FindGameObjectsWithTag(this.target3Tag);
+        int l3 = 0;
+        int thirdLength = thirdTargets.Length;
+        while (l3 < thirdLength)
+        {
+            this.k++;
+            l3++;
+        }
+        // Sums the three tags. A tag set in two fields is counted twice.
+        bool belowMin = this.i + this.j + this.k <= this.targetMin;
+        if (belowMin)
+        {
+            // Starts a new check on every frame the sum stays low.
+            this.StartCoroutine_Auto(this.CouldWin());
+        }
+    }
+
+    public virtual System.Collections.IEnumerator CouldWin()
+    {
+        yield return new WaitForSeconds(1);
+        // Reads the fields as refreshed by the latest Update, so a count that climbs back above
+        // targetMin within the second cancels the win.
+        bool belowMin = this.i + this.j + this.k <= this.targetMin;
+        if (belowMin)
+        {
+            UnityEngine.Object.Instantiate(this.newPrefab);
+            UnityEngine.Object.Destroy(this.gameObject);
+            print("couldwin");
+        }
+    }
+
+    public void Main()
+    {
+    }
+}
