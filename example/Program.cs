@@ -10,7 +10,7 @@ using UnityEngine;
 public static class Scenes
 {
 	public static Texture2D Blank(string name) => new Texture2D(1, 1) { name = name };
-	static Texture2D[] Blanks(string name, int count) => Enumerable.Range(0, count).Select(i => Blank(name + " " + i)).ToArray();
+	public static Texture2D[] Blanks(string name, int count) => Enumerable.Range(0, count).Select(i => Blank(name + " " + i)).ToArray();
 
 	/// <summary>The objects of the "Main Menu" scene: the menu, and the music player with the loading screen.</summary>
 	public static void MainMenu()

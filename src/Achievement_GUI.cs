@@ -50,19 +50,19 @@ public class Achievement_GUI : MonoBehaviour
 		UnityEngine.GUI.skin = achievementSkin;
 		float scrollOffset = 0f;
 		int index = 0;
-		UnityEngine.GUI.Box(new Rect((float)screenX * 0.05f, (float)screenY * 0.05f, (float)screenX * 0.2f, (float)screenX * 0.025f), RuntimeServices.op_Addition("Pathogens Destroyed: ", pathogensDestroyed));
+		UnityEngine.GUI.Box(new Rect((float)screenX * 0.05f, (float)screenY * 0.05f, (float)screenX * 0.2f, (float)screenX * 0.025f), RuntimeServices.op_Addition("Pathogens Destroyed: ", Main_Menu.pathogensDestroyed));
 		// achievementTitles drives the loop, so achievementsComplete and both graphic arrays must
 		// have at least as many entries as there are titles.
 		for (int i = 0; i < ((Array)achievementTitles).Length; i = i + 1)
 		{
 			string title = achievementTitles[i];
 			scrollOffset = scrollPoint * (float)screenX * 0.3f;
-			if (achievementsComplete[index] == trueValue)
+			if (Main_Menu.achievementsComplete[index] == trueValue)
 			{
 				UnityEngine.GUI.DrawTexture(new Rect((float)screenX * 0.1f + (float)screenX * 0.3f * (float)index - scrollOffset, (float)screenY * 0.2f, (float)screenX * 0.3f, (float)screenX * 0.3f), achievementGraphics[index], ScaleMode.ScaleToFit);
 				UnityEngine.GUI.Box(new Rect((float)screenX * 0.325f + (float)screenX * 0.3f * (float)index - scrollOffset, (float)screenY * 0.7f, (float)screenX * 0.075f, (float)screenX * 0.075f), completeGraphic);
 			}
-			if (!achievementsComplete[index])
+			if (!Main_Menu.achievementsComplete[index])
 			{
 				UnityEngine.GUI.DrawTexture(new Rect((float)screenX * 0.1f + (float)screenX * 0.3f * (float)index - scrollOffset, (float)screenY * 0.2f, (float)screenX * 0.3f, (float)screenX * 0.3f), achievementIncompleteGraphics[index], ScaleMode.ScaleToFit);
 				UnityEngine.GUI.Box(new Rect((float)screenX * 0.325f + (float)screenX * 0.3f * (float)index - scrollOffset, (float)screenY * 0.7f, (float)screenX * 0.075f, (float)screenX * 0.075f), incompleteGraphic);
@@ -82,16 +82,16 @@ public class Achievement_GUI : MonoBehaviour
 	public virtual void Awake()
 	{
 		bool trueValue = true;
-		if (pathogensDestroyed >= 50)
+		if (Main_Menu.pathogensDestroyed >= 50)
 		{
-			achievementsComplete[0] = true;
+			Main_Menu.achievementsComplete[0] = true;
 		}
-		if (pathogensDestroyed >= 200)
+		if (Main_Menu.pathogensDestroyed >= 200)
 		{
-			achievementsComplete[1] = true;
+			Main_Menu.achievementsComplete[1] = true;
 		}
 		int completedCount = 0;
-		bool[] levels = levelsComplete;
+		bool[] levels = Main_Menu.levelsComplete;
 		for (int i = 0; i < ((Array)levels).Length; i = i + 1)
 		{
 			bool levelDone = levels[i];
@@ -103,19 +103,19 @@ public class Achievement_GUI : MonoBehaviour
 		// Index 5 needs all 13 entries of levelsComplete to be true.
 		if (completedCount >= 13)
 		{
-			achievementsComplete[5] = true;
+			Main_Menu.achievementsComplete[5] = true;
 		}
-		if (levelsComplete[11] == trueValue)
+		if (Main_Menu.levelsComplete[12] == trueValue)
 		{
-			achievementsComplete[3] = true;
+			Main_Menu.achievementsComplete[3] = true;
 		}
-		if (levelsComplete[10] == trueValue)
+		if (Main_Menu.levelsComplete[11] == trueValue)
 		{
-			achievementsComplete[2] = true;
+			Main_Menu.achievementsComplete[2] = true;
 		}
-		if (randomPlays >= 10)
+		if (Main_Menu.randomPlays >= 10)
 		{
-			achievementsComplete[4] = true;
+			Main_Menu.achievementsComplete[4] = true;
 		}
 	}
 

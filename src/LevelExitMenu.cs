@@ -32,7 +32,7 @@ public virtual void OnGUI ()
     // Every click starts another OpenLevel coroutine.
     if (GUILayout.Button("Main Menu", new GUILayoutOption[]{GUILayout.Height((float)50)}))
     {
-        StartCoroutine(OpenLevel("Main_Menu"));
+        StartCoroutine(OpenLevel("Main Menu"));
     }
     else
     {

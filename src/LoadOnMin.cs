@@ -74,8 +74,8 @@ public class LoadOnMin : MonoBehaviour
         if (reachedMin)
         {
             // realtimeSinceStartup keeps advancing while Time.timeScale is 0, which Time.time does
-            // not.
-            this.startTime = Time.realtimeSinceStartup;
+            // not. It is taken until an achievement shows, so the two seconds run from the popup.
+            if (!this.count) this.startTime = Time.realtimeSinceStartup;
             // Marked before counting, so the current level is included in completedLevels.
             Main_Menu.levelsComplete[this.thisLevel] = true;
             // Achievement slots are 2, 3 and 5. Only these are read or set here.
@@ -139,7 +139,7 @@ public class LoadOnMin : MonoBehaviour
                 this.StartCoroutine_Auto(this.LoadNow());
             }
         }
-        // Only applies after an achievement. It waits two real seconds from the last startTime.
+        // Only applies after an achievement. It waits two real seconds from the popup.
         bool shownLongEnough = Time.realtimeSinceStartup - this.startTime >= 2f && this.count;
         if (shownLongEnough)
         {

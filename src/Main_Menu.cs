@@ -55,6 +55,7 @@ private bool reflective1;
 private bool reflective2;
 public static float turnSpeed;
 public static bool hideHUD;
+public static bool lowPoly;
 public string settingsFile;
 public static float soundFXVolume;
 public static float musicVolume;

@@ -6,9 +6,9 @@
 [RequireComponent (typeof(CharacterController))]
 public class NewMovement2 : MonoBehaviour {
 
-	private float verticalSpd = 0f;
-	private float horizontalSpd = 0f;
-	private float depthSpd = 0f;
+	public float verticalSpd = 0f;
+	public float horizontalSpd = 0f;
+	public float depthSpd = 0f;
 	private float turnSensitivity = 1f;
 	public float acceleration;
 	public float maxSpd;

@@ -199,9 +199,9 @@ public class Pausemenu : MonoBehaviour {
 
 		// Four lines are written in this order; whatever reads the save must use the same order.
 		saveFile.WriteLine(thisLevel);					// write current level, and then choice for next level to file
-		saveFile.WriteLine(RandomInfectionMenu.enemyChoice);
-		saveFile.WriteLine(RandomInfectionMenu.randomEnemy);
-		saveFile.WriteLine(RandomInfectionMenu.cellChoice);
+		saveFile.WriteLine(Main_Menu.enemyChoice);
+		saveFile.WriteLine(Main_Menu.randomEnemy);
+		saveFile.WriteLine(Main_Menu.cellChoice);
 		saveFile.Close();
 		}
 		

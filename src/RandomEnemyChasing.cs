@@ -18,10 +18,10 @@ currentTarget = "Infected Cell";
 void  Update ()  {
 GameObject[] targets;
 int nearestDist = 1000000000;
-if( RandomInfectionMenu.randomEnemy == 1 ) {
+if( Main_Menu.randomEnemy == 1 ) {
 currentTarget = targetTag;
 }
-else if( RandomInfectionMenu.randomEnemy == 2 ) {
+else if( Main_Menu.randomEnemy == 2 ) {
 currentTarget = targetTag2;
 }
  targets = GameObject.FindGameObjectsWithTag( currentTarget );

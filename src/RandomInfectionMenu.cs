@@ -42,19 +42,19 @@ bool hasSettingBeenChosen = true;
 			GUILayout.BeginArea (new Rect(x,y,areaWidth,areaHeight));
 			if (GUILayout.Button("Capillary")) {
 				// Setting strings are scene names passed to Application.LoadLevel.
-				settingChoice = "RI Capillary";
+				Main_Menu.settingChoice = "RI Capillary";
 				settingChosen = true;
 				audio.PlayOneShot(beep);
 				}
 				
 			if (GUILayout.Button("Lymph Node")) {
-				settingChoice = "RI Lymph Node";
+				Main_Menu.settingChoice = "RI Lymph Node";
 				settingChosen = true;
 				audio.PlayOneShot(beep);
 				}
 				
 			if (GUILayout.Button("Tissue")) {
-				settingChoice = "RI Tissue";
+				Main_Menu.settingChoice = "RI Tissue";
 				settingChosen = true;
 				audio.PlayOneShot(beep);
 				}
@@ -70,13 +70,13 @@ bool hasSettingBeenChosen = true;
 		
 			GUILayout.BeginArea (new Rect(x,y,areaWidth,areaHeight));
 			if (GUILayout.Button("T Cell")) {
-				cellChoice = 1;
+				Main_Menu.cellChoice = 1;
 				cellChosen = true;
 				audio.PlayOneShot(beep);
 				}
 				
 			if (GUILayout.Button("Phagocyte")) {
-				cellChoice = 2;
+				Main_Menu.cellChoice = 2;
 				cellChosen = true;
 				audio.PlayOneShot(beep);
 				}
@@ -92,18 +92,18 @@ bool hasSettingBeenChosen = true;
 		
 			GUILayout.BeginArea (new Rect(x,y,areaWidth,areaHeight));
 			if (GUILayout.Button("Bacteria")) {
-				enemyChoice = 1;
+				Main_Menu.enemyChoice = 1;
 				enemyChosen = true;
 				audio.PlayOneShot(beep);
 				// Random.value 0.4 gives ceil(1.2) = 2.
-				randomEnemy = (int)Mathf.Ceil(Random.value * 3);			// randomly choose a bacterium (range 1-3)
+				Main_Menu.randomEnemy = (int)Mathf.Ceil(Random.value * 3);			// randomly choose a bacterium (range 1-3)
 				}
 				
 			if (GUILayout.Button("Virus")) {
-				enemyChoice = 2;
+				Main_Menu.enemyChoice = 2;
 				enemyChosen = true;
 				audio.PlayOneShot(beep);
-				randomEnemy = (int)Mathf.Ceil(Random.value * 3);			// randomly choose a virus (range 1-3)
+				Main_Menu.randomEnemy = (int)Mathf.Ceil(Random.value * 3);			// randomly choose a virus (range 1-3)
 				}
 				
 			GUILayout.EndArea();
@@ -111,7 +111,7 @@ bool hasSettingBeenChosen = true;
 		
 		
 		// This runs on every OnGUI call once all three flags are true.
-		if (settingChosen == hasSettingBeenChosen && enemyChosen == hasSettingBeenChosen && cellChosen == hasSettingBeenChosen) Application.LoadLevel (settingChoice);		// load level
+		if (settingChosen == hasSettingBeenChosen && enemyChosen == hasSettingBeenChosen && cellChosen == hasSettingBeenChosen) Application.LoadLevel (Main_Menu.settingChoice);		// load level
 }
 
 public virtual void Main () {}

@@ -59,8 +59,8 @@ public class SaveAndQuitMenu : MonoBehaviour
 			}
 			StreamWriter streamWriter = File.CreateText(RuntimeServices.op_Addition(RuntimeServices.op_Addition(saveDir, "/"), this.fileName));
 			streamWriter.WriteLine(this.thisLevel);
-			streamWriter.WriteLine(RandomInfectionMenu.enemyChoice);
-			streamWriter.WriteLine(RandomInfectionMenu.randomEnemy);
+			streamWriter.WriteLine(Main_Menu.enemyChoice);
+			streamWriter.WriteLine(Main_Menu.randomEnemy);
 			streamWriter.Close();
 			StartCoroutine(this.OpenLevel("Main Menu"));
 		}

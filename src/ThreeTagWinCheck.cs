@@ -27,14 +27,14 @@ public class ThreeTagWinCheck : MonoBehaviour
     {
         // enemyChoice 1 or 2 overwrites the inspector tags every frame. Any other value keeps
         // them.
-        bool bacteriaChosen = RandomInfectionMenu.enemyChoice == 1;
+        bool bacteriaChosen = Main_Menu.enemyChoice == 1;
         if (bacteriaChosen)
         {
             this.targetTag = "Bacterium 2";
             this.target2Tag = "Infected Cell";
             this.target3Tag = "Bacterium 4";
         }
-        bool virusChosen = RandomInfectionMenu.enemyChoice == 2;
+        bool virusChosen = Main_Menu.enemyChoice == 2;
         if (virusChosen)
         {
             this.targetTag = "Virus";

@@ -111,7 +111,6 @@ bool hasfinishedDelay = true;
 		
 		// alreadyWon is set after the first victory frame, so the win sound plays only once.
 		if (alreadyWon == false) {
-			Main_Menu.randomPlays++;											// count the random completed mission
 			audio.PlayOneShot(winSound);										// play win sound
 			}
 

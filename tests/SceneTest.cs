@@ -21,6 +21,7 @@ public abstract class SceneTest : IDisposable
 		Host.Reset(7);
 		foreach (var start in Start) start.Key.SetValue(null, start.Value is System.Array a ? a.Clone() : start.Value);
 		Load_Achievements.path = Application.persistentDataPath;
+		Host.PlaceScene = level => { if (level == "Main Menu") Scenes.MainMenu(); };
 	}
 
 	/// <summary>The game's static fields as they are when the program starts.</summary>
@@ -69,6 +70,11 @@ public abstract class SceneTest : IDisposable
 	protected static int Count(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
 	protected static bool Shows(string text) => Host.Drawn.Any(d => d.Text == text);
 	protected static Texture2D Blank(string name) => Scenes.Blank(name);
+	protected static Texture2D[] Blanks(string name, int count) => Scenes.Blanks(name, count);
+	protected static AudioClip Clip(string name) => new AudioClip(name, 1);
+	protected static bool Played(string clip) => Host.OneShots.Any(s => s.Clip?.name == clip);
+	protected static string Level => Application.loadedLevelName;
+	protected static Main_Menu Menu => (Main_Menu)UnityEngine.Object.FindObjectOfType(typeof(Main_Menu));
 
 	protected static void OpenMenu() => Host.Open("Main Menu", Scenes.MainMenu);
 }
