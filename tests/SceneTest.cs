@@ -67,6 +67,8 @@ public abstract class SceneTest : IDisposable
 		return p.transform;
 	}
 
+	protected static float Round(float value) => (float)Math.Round(value, 3);
+	protected static void Near(Vector3 expected, Vector3 actual, float tolerance = 0.01f) => Assert.True((expected - actual).magnitude <= tolerance, $"expected {expected}, got {actual}");
 	protected static int Count(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
 	protected static bool Shows(string text) => Host.Drawn.Any(d => d.Text == text);
 	protected static Texture2D Blank(string name) => Scenes.Blank(name);
