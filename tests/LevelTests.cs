@@ -156,6 +156,9 @@ public class LevelTests : SceneTest
 		PutCellScene(false);
 		Host.Frame();
 		Assert.False(Shows("A macrophage"));
+		Main_Menu.firstOpen = false;
+		OpenMenu();
+		Assert.Equal("1", Read("cells_encountered")[4]);
 	}
 
 	[Fact]
