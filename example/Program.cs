@@ -36,7 +36,12 @@ public static class Scenes
 		var music = player.AddComponent<Music>();
 		music.music = new[] { new AudioClip("track 0", 120), new AudioClip("track 1", 120) };
 		music.delay = 2;
-		var loading = player.AddComponent<Loading_Screen>();
+		LoadingScreen(player.AddComponent<Loading_Screen>());
+	}
+
+	/// <summary>The loading screen's inspector values: blank art, a slot for each level and no text.</summary>
+	public static void LoadingScreen(Loading_Screen loading)
+	{
 		loading.levelLocs = new Vector2[13];
 		loading.backgrounds = Blanks("background", 1);
 		loading.selectedLvl = Blank("selected level");
@@ -45,7 +50,7 @@ public static class Scenes
 		loading.style = new GUIStyle();
 		loading.style2 = new GUIStyle();
 		loading.skin = new GUISkin();
-		loading.beep = menu.beep;
+		loading.beep = new AudioClip("beep", 0.2f);
 		loading.levelTitles = new string[15];
 		loading.levelDescriptions = new string[26];
 		loading.captions = new string[26];
@@ -74,9 +79,10 @@ public static class Program
 		run();
 		for (string line; (line = Console.ReadLine()) != null;)
 		{
-			if (line.Trim() == "") continue;
-			Console.WriteLine("> " + line.Trim());
-			if (!Host.Click(line.Trim())) Console.WriteLine("(nothing labelled \"" + line.Trim() + "\" on screen)");
+			string label = line.Trim();
+			if (label == "") continue;
+			Console.WriteLine("> " + label);
+			if (!Host.Click(label)) Console.WriteLine("(nothing labelled \"" + label + "\" on screen)");
 			run();
 			if (Host.QuitRequested) { Console.WriteLine("== quit"); break; }
 		}

@@ -165,6 +165,13 @@ namespace StandIn
 				if (c is MonoBehaviour m && m.enabled && !m.destroyed) Call(m, message, args);
 		}
 
+		/// <summary>A component made in the scene wakes now, or with the rest of a scene being placed.</summary>
+		internal static void Made(Component c)
+		{
+			if (placing) toWake.Add(c);
+			else if (c.gameObject.inScene) Wake(c);
+		}
+
 		internal static void Wake(Component c)
 		{
 			if (c.destroyed) return;
@@ -272,7 +279,6 @@ namespace StandIn
 			Application.loadedLevel = level is int i ? i : SceneNames.IndexOf((string)level);
 			Application.loadedLevelName = level is string s ? s : (i = (int)level) >= 0 && i < SceneNames.Count ? SceneNames[i] : "";
 			Place(() => PlaceScene?.Invoke(Application.loadedLevelName));
-			routines.RemoveAll(r => r.Owner.destroyed);
 			foreach (var m in Live().ToList())
 				if (!m.destroyed) Call(m, "OnLevelWasLoaded", Application.loadedLevel);
 			Application.isLoadingLevel = false;

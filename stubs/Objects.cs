@@ -37,11 +37,8 @@ namespace UnityEngine
 			copy.transform.position = position ?? source.transform.position;
 			copy.transform.rotation = rotation ?? source.transform.rotation;
 			copy.transform.localScale = source.transform.localScale;
-			var made = new List<Component>();
-			foreach (var c in source.components.Where(c => !(c is Transform)))
-				made.Add(copy.Attach(c.CloneFor(copy)));
-			if (Host.placing) Host.toWake.AddRange(made);
-			else foreach (var c in made) Host.Wake(c);
+			var made = source.components.Where(c => !(c is Transform)).Select(c => copy.Attach(c.CloneFor(copy))).ToList();
+			foreach (var c in made) Host.Made(c);
 			if (original is GameObject) return copy;
 			return original is Transform ? copy.transform : copy.components.First(c => c.GetType() == original.GetType());
 		}
@@ -102,8 +99,7 @@ namespace UnityEngine
 			foreach (RequireComponent need in type.GetCustomAttributes(typeof(RequireComponent), true))
 				if (GetComponent(need.type) == null) AddComponent(need.type);
 			var c = Attach((Component)Activator.CreateInstance(type));
-			if (Host.placing) Host.toWake.Add(c);
-			else if (inScene) Host.Wake(c);
+			Host.Made(c);
 			return c;
 		}
 

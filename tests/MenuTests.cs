@@ -283,17 +283,10 @@ public class MenuTests : SceneTest
 
 	static Loading_Screen PutLoadingScreen() => Put<Loading_Screen>(set: l =>
 	{
-		l.levelLocs = new Vector2[13];
-		l.backgrounds = Blanks("background", 2);
-		l.selectedLvl = Blank("selected");
-		l.lockedLvl = Blank("locked");
-		l.completedLvl = Blank("completed");
-		l.style = new GUIStyle();
-		l.style2 = new GUIStyle();
+		Scenes.LoadingScreen(l);
 		l.levelTitles = Enumerable.Range(0, 15).Select(i => "Title " + i).ToArray();
 		l.levelDescriptions = Enumerable.Range(0, 26).Select(i => "Description " + i).ToArray();
 		l.captions = Enumerable.Range(0, 26).Select(i => "Caption " + i).ToArray();
-		l.images = Blanks("image", 26);
 	});
 
 	[Fact]
@@ -311,8 +304,8 @@ public class MenuTests : SceneTest
 		Host.Frame(2);
 		Assert.True(Loading_Screen.display && Main_Menu.hideHUD);
 		Assert.Equal(0f, Time.timeScale);
-		Assert.True(Shows("Title 1") && Shows("Description 1") && Shows("image 1") && Shows("Caption 1"));
-		Assert.Equal((1, 1, 11), (Host.Drawn.Count(d => d.Text == "selected"), Host.Drawn.Count(d => d.Text == "completed"), Host.Drawn.Count(d => d.Text == "locked")));
+		Assert.True(Shows("Title 1") && Shows("Description 1") && Shows("level image 1") && Shows("Caption 1"));
+		Assert.Equal((1, 1, 11), (Host.Drawn.Count(d => d.Text == "selected level"), Host.Drawn.Count(d => d.Text == "completed level"), Host.Drawn.Count(d => d.Text == "locked level")));
 		var ambience = ((Audio_Start)Object.FindObjectOfType(typeof(Audio_Start))).audio;
 		Assert.False(ambience.isPlaying);
 		Host.Click("Continue");
