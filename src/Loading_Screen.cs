@@ -73,6 +73,7 @@ public class Loading_Screen : MonoBehaviour
 			Loading_Screen.display = true;
 			Main_Menu.hideHUD = true;
 			UnityEngine.Time.timeScale = 0f;
+			Audio_Start.start = false;
 			UnityEngine.Screen.showCursor = true;
 		}
 		else
@@ -114,6 +115,7 @@ public class Loading_Screen : MonoBehaviour
 			if (UnityEngine.GUI.Button(new Rect((float)this.x * 0.65f, (float)this.y * 0.6f, (float)this.x * 0.2f, (float)this.y * 0.05f), "Save and Exit"))
 			{
 				((Pausemenu)UnityEngine.Object.FindObjectOfType(typeof(Pausemenu))).WriteSave();
+				Main_Menu.hideHUD = this.originalHUD;
 				this.OpenLevel("Main Menu");
 			}
 			// Continue is hidden while a level is still loading.

@@ -334,7 +334,10 @@ void  OnGUI (){
 		}
 		// The setting choice doubles as the scene name, so the three strings above must match
 		// scene names.
-		if ( settingChosen == true && enemyChosen == true && cellChosen == true ) Application.LoadLevel( settingChoice );
+		if ( settingChosen == true && enemyChosen == true && cellChosen == true ) {
+			firstOpen = false;
+			Application.LoadLevel( settingChoice );
+		}
 		if ( GUI.Button( new Rect( X*0.8f, Y*0.05f, X*0.15f, Y*0.05f ), "Back" ) ) page = 0;
 		break;
 

@@ -111,7 +111,10 @@ bool hasSettingBeenChosen = true;
 		
 		
 		// This runs on every OnGUI call once all three flags are true.
-		if (settingChosen == hasSettingBeenChosen && enemyChosen == hasSettingBeenChosen && cellChosen == hasSettingBeenChosen) Application.LoadLevel (Main_Menu.settingChoice);		// load level
+		if (settingChosen == hasSettingBeenChosen && enemyChosen == hasSettingBeenChosen && cellChosen == hasSettingBeenChosen) {
+			Main_Menu.firstOpen = false;
+			Application.LoadLevel (Main_Menu.settingChoice);		// load level
+		}
 }
 
 public virtual void Main () {}

@@ -94,7 +94,7 @@ public class MenuTests : SceneTest
 		foreach (var label in new[] { "Tissue", "Phagocyte", "Virus" }) Assert.True(Host.Click(label));
 		Host.Frame();
 		Assert.Equal("RI Tissue", Level);
-		Assert.Equal((2, 2), (Main_Menu.enemyChoice, Main_Menu.cellChoice));
+		Assert.Equal((2, 2, false), (Main_Menu.enemyChoice, Main_Menu.cellChoice, Main_Menu.firstOpen));
 		Assert.InRange(Main_Menu.randomEnemy, 1, 3);
 	}
 
@@ -107,7 +107,7 @@ public class MenuTests : SceneTest
 		foreach (var label in new[] { "Capillary", "T Cell", "Bacteria" }) Assert.True(Host.Click(label));
 		Host.Frame();
 		Assert.Equal("RI Capillary", Level);
-		Assert.Equal(("RI Capillary", 1, 1), (Main_Menu.settingChoice, Main_Menu.enemyChoice, Main_Menu.cellChoice));
+		Assert.Equal(("RI Capillary", 1, 1, false), (Main_Menu.settingChoice, Main_Menu.enemyChoice, Main_Menu.cellChoice, Main_Menu.firstOpen));
 		Assert.InRange(Main_Menu.randomEnemy, 1, 3);
 	}
 
@@ -180,7 +180,7 @@ public class MenuTests : SceneTest
 		Host.Frame(2);
 		Assert.True(Shows("[x] Hide HUD while in level") && Shows("Turning speed: 100%") && Shows("Music volume: 50%"));
 		Host.Click("Back");
-		Assert.Equal(new[] { "2", "1", "1", "1", "1", "0.5" }, Read("settings"));
+		Assert.Equal(new[] { "2", "1", "1", "1", "1", 0.5f.ToString() }, Read("settings"));
 		Assert.Equal("Reflective/Bumped Diffuse", Menu.materials[0].shader.name);
 		Assert.Equal(0.5f, ((Music)Object.FindObjectOfType(typeof(Music))).audio.volume);
 		Host.Frame();
@@ -316,10 +316,11 @@ public class MenuTests : SceneTest
 		Assert.True(ambience.isPlaying);
 		Application.LoadLevel("Scene 5");
 		Host.Frame(2);
+		Assert.False(((Audio_Start)Object.FindObjectOfType(typeof(Audio_Start))).audio.isPlaying);
 		Host.Click("Save and Exit");
 		Assert.Equal("Scene 5", Read("save")[0]);
 		Assert.Equal("Main Menu", Level);
-		Assert.False(Loading_Screen.display);
+		Assert.False(Loading_Screen.display || Main_Menu.hideHUD);
 	}
 
 	[Fact]
