@@ -244,7 +244,7 @@ namespace StandIn
 			Time.deltaTime = FrameTime * Time.timeScale;
 			gameTime += Time.deltaTime;
 			StartPending();
-			SendAll("FixedUpdate");
+			if (Time.timeScale != 0) SendAll("FixedUpdate");
 			StartPending();
 			SendAll("Update");
 			foreach (var due in invokes.Where(i => i.Due <= gameTime).ToList())

@@ -65,8 +65,8 @@ namespace UnityScript.Lang
 
 	public static class UnityBuiltins
 	{
-		public static int parseInt(string value) => int.Parse(value, CultureInfo.InvariantCulture);
-		public static float parseFloat(string value) => float.Parse(value, CultureInfo.InvariantCulture);
+		public static int parseInt(string value) => int.Parse(value, CultureInfo.CurrentCulture);
+		public static float parseFloat(string value) => float.Parse(value, CultureInfo.CurrentCulture);
 	}
 
 	/// <summary>UnityScript's dynamic array, built from an object array and read by index.</summary>
