@@ -132,12 +132,13 @@ public class AchievementPopup : MonoBehaviour
 
 	public virtual void LoadNow()
 	{
+		Time.timeScale = 1f;
 		UnityEngine.Application.LoadLevel((int)this.levelToLoad);
 	}
 
 	public virtual void Main()
 	{
-		this.screenX = UnityEngine.Screen.currentResolution.width;
-		this.screenY = UnityEngine.Screen.currentResolution.height;
+		this.screenX = UnityEngine.Screen.width;
+		this.screenY = UnityEngine.Screen.height;
 	}
 }

@@ -120,12 +120,11 @@ public class Achievement_GUI : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Screen size comes from the monitor resolution, not the window, so layout assumes full
-	/// screen.
+	/// Screen size is the game's screen, in a window too.
 	/// </summary>
 	public virtual void Main()
 	{
-		screenX = UnityEngine.Screen.currentResolution.width;
-		screenY = UnityEngine.Screen.currentResolution.height;
+		screenX = UnityEngine.Screen.width;
+		screenY = UnityEngine.Screen.height;
 	}
 }

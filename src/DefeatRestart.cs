@@ -77,7 +77,7 @@ public class DefeatRestart : MonoBehaviour
     public void Main()
     {
         // The button rect is built from these fields, so it sits at 0 until they are set.
-        this.screenX = Screen.currentResolution.width;
-        this.screenY = Screen.currentResolution.height;
+        this.screenX = Screen.width;
+        this.screenY = Screen.height;
     }
 }

@@ -126,7 +126,7 @@ public class Info_On_Cell : MonoBehaviour
 
 	public virtual void Main()
 	{
-		this.screenX = UnityEngine.Screen.currentResolution.width;
-		this.screenY = UnityEngine.Screen.currentResolution.height;
+		this.screenX = UnityEngine.Screen.width;
+		this.screenY = UnityEngine.Screen.height;
 	}
 }

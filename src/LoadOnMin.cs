@@ -139,10 +139,14 @@ public class LoadOnMin : MonoBehaviour
                 this.StartCoroutine_Auto(this.LoadNow());
             }
         }
-        // Only applies after an achievement. It waits two real seconds from the popup.
+        // Only applies after an achievement. It waits two real seconds from the popup, then lets
+        // time run again, once, so that LoadNow's wait can elapse; the load then goes on as it
+        // does without an achievement.
         bool shownLongEnough = Time.realtimeSinceStartup - this.startTime >= 2f && this.count;
         if (shownLongEnough)
         {
+            Time.timeScale = 1f;
+            this.count = false;
             this.StartCoroutine_Auto(this.LoadNow());
         }
     }
@@ -201,7 +205,7 @@ public class LoadOnMin : MonoBehaviour
 
     public void Main()
     {
-        this.screenX = Screen.currentResolution.width;
-        this.screenY = Screen.currentResolution.height;
+        this.screenX = Screen.width;
+        this.screenY = Screen.height;
     }
 }

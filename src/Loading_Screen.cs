@@ -60,7 +60,7 @@ public class Loading_Screen : MonoBehaviour
 	public virtual void Awake()
 	{
 		UnityEngine.Object.DontDestroyOnLoad(gameObject);
-		this.style2.fontSize = 20 * UnityEngine.Screen.currentResolution.height / 1080;
+		this.style2.fontSize = 20 * UnityEngine.Screen.height / 1080;
 	}
 
 	public virtual void OnLevelWasLoaded()
@@ -71,6 +71,8 @@ public class Loading_Screen : MonoBehaviour
 		if (UnityEngine.Application.loadedLevel > 1 && UnityEngine.Application.loadedLevel < 28)
 		{
 			Loading_Screen.display = true;
+			this.j = 0;
+			this.prevTime = UnityEngine.Time.realtimeSinceStartup;
 			Main_Menu.hideHUD = true;
 			UnityEngine.Time.timeScale = 0f;
 			Audio_Start.start = false;
@@ -207,8 +209,8 @@ public class Loading_Screen : MonoBehaviour
 
 	public virtual void Main()
 	{
-		this.x = UnityEngine.Screen.currentResolution.width;
-		this.y = UnityEngine.Screen.currentResolution.height;
+		this.x = UnityEngine.Screen.width;
+		this.y = UnityEngine.Screen.height;
 		this.prevTime = Time.realtimeSinceStartup;
 	}
 }

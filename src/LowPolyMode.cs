@@ -28,7 +28,7 @@ public class LowPolyMode : MonoBehaviour
 			if (gameObject.GetComponent(typeof(MeshFilter)))
 			{
 				MeshFilter meshFilter = (MeshFilter)gameObject.GetComponent(typeof(MeshFilter));
-				if (meshFilter.mesh != planeMesh && meshFilter.mesh != lowPolyMesh)
+				if (meshFilter.sharedMesh != planeMesh && meshFilter.sharedMesh != lowPolyMesh)
 				{
 					meshFilter.mesh = lowPolyMesh;
 				}

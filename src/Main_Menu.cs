@@ -80,7 +80,7 @@ void  Awake (){
 		reflective2 = false;
 		// The integer division scales the font in whole steps. For example, 1440 gives 17*1 = 17
 		// and 2160 gives 17*2 = 34.
-		menuSkin.box.fontSize = 17*( Screen.currentResolution.height / 1080 );
+		menuSkin.box.fontSize = 17*( Screen.height / 1080 );
 	}
 
 	path = Application.persistentDataPath;
@@ -268,7 +268,7 @@ void  OnGUI (){
 
 		// Display loading text when a scene change has been registered
 
-		if ( Application.isLoadingLevel == true ) GUI.Label( new Rect( Screen.currentResolution.width*0.3f, Screen.currentResolution.height*0.75f, Screen.currentResolution.width*0.4f, Screen.currentResolution.height*0.07f ), "Loading...", style );
+		if ( Application.isLoadingLevel == true ) GUI.Label( new Rect( Screen.width*0.3f, Screen.height*0.75f, Screen.width*0.4f, Screen.height*0.07f ), "Loading...", style );
 		break;
 
 		// Case 1 is the menu for the Random Infection mode
@@ -431,7 +431,7 @@ void  OnGUI (){
 
 		// Clears both the saved file and the in-memory flags, so the glossary's encountered state
 		// starts over.
-		if ( GUILayout.Button( "Reset Cell Information", GUILayout.Height( Screen.currentResolution.height*0.04f ) ) ) {
+		if ( GUILayout.Button( "Reset Cell Information", GUILayout.Height( Screen.height*0.04f ) ) ) {
 			File.Delete( Load_Achievements.path + "/" + eduFileName );
 			for ( int c = 0; c < cellsEncountered.Length; c++ ) cellsEncountered[c] = false;
 		}
@@ -506,11 +506,11 @@ IEnumerator SetMusicVolume (){
 void  Main (){
 // Centres a layout area covering 30% by 40% of the resolution. At 1920x1080 it is 576x432 at (672,
 // 324).
-areaWidth = Screen.currentResolution.width*0.3f;
-areaHeight = Screen.currentResolution.height*0.4f;
-ScreenX =( int )( ( Screen.currentResolution.width*0.5f ) -( areaWidth*0.5f ) );
-ScreenY =( int )( ( Screen.currentResolution.height*0.5f ) -( areaHeight*0.5f ) );
-X = Screen.currentResolution.width;
-Y = Screen.currentResolution.height;
+areaWidth = Screen.width*0.3f;
+areaHeight = Screen.height*0.4f;
+ScreenX =( int )( ( Screen.width*0.5f ) -( areaWidth*0.5f ) );
+ScreenY =( int )( ( Screen.height*0.5f ) -( areaHeight*0.5f ) );
+X = Screen.width;
+Y = Screen.height;
 }
 }

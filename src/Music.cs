@@ -49,8 +49,8 @@ isNew = false;
 }
  public IEnumerator NextTrack ()  {
  audio.Pause();
-// Rerolls until the pick differs from the track just played.
-while ( nextTrack == prevTrack ) {
+// Rerolls until the pick differs from the track just played; a single track plays again.
+while ( nextTrack == prevTrack && music.Length > 1 ) {
 nextTrack = Random.Range( 0, music.Length );
  }
  yield return new WaitForSeconds( delay );

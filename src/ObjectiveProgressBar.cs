@@ -68,7 +68,7 @@ public class ObjectiveProgressBar : MonoBehaviour {
 		
 		
 	public virtual void Main () {
-	screenX = Screen.currentResolution.width;
-	screenY = Screen.currentResolution.height;
+	screenX = Screen.width;
+	screenY = Screen.height;
 }
 }

@@ -9,10 +9,12 @@ public class OnGuardAchievement : MonoBehaviour {
 	public GUISkin skin;
 	public AudioClip alert;
 	private bool showAchieve;
-	private int screenX = Screen.currentResolution.width;
-	private int screenY = Screen.currentResolution.height;
+	private int screenX;
+	private int screenY;
 	
 	public virtual void  Awake (){
+	screenX = Screen.width;
+	screenY = Screen.height;
 		
 	// Each wake counts one more random mission in the shared total.
 	Main_Menu.randomPlays = Main_Menu.randomPlays + 1;	// count the number of random missions played

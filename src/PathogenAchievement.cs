@@ -12,12 +12,14 @@ public class PathogenAchievement : MonoBehaviour {
 	public GUISkin skin;
 	public AudioClip alert;				// sound played when achievement appears
 	/// <summary>
-	/// Positions use the monitor resolution captured when the component is created.
+	/// Positions use the screen size taken when the component wakes.
 	/// </summary>
-	private int screenX = Screen.currentResolution.width;
-	private int screenY = Screen.currentResolution.height;
+	private int screenX;
+	private int screenY;
 	
 	public virtual void  Awake (){
+	screenX = Screen.width;
+	screenY = Screen.height;
 	// Each wake counts one more destroyed pathogen in the shared total.
 	Main_Menu.pathogensDestroyed = Main_Menu.pathogensDestroyed + 1;	// add one to the count of enemies destroyed
 	// Both flags are read before either check, so a single wake can unlock both achievements.

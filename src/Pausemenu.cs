@@ -66,10 +66,10 @@ public class Pausemenu : MonoBehaviour {
 
 		GUI.skin = menuSkin;									// use the GUI skin
 		
-		// currentResolution is the monitor size, not the window. At 1920x1080 the menu is 576x324,
+		// Sizes follow the game's screen. At 1920x1080 the menu is 576x324,
 		// placed at 672,378.
-		float x = Screen.currentResolution.width*0.5f - areaWidth*0.5f;		// define menu dimensions
-		float y = Screen.currentResolution.height*0.5f - areaHeight*0.5f;
+		float x = Screen.width*0.5f - areaWidth*0.5f;		// define menu dimensions
+		float y = Screen.height*0.5f - areaHeight*0.5f;
 
 		// render menu
 		
@@ -206,10 +206,10 @@ public class Pausemenu : MonoBehaviour {
 		}
 		
 	public virtual void Main () {
-	// Sizes are taken from the monitor resolution.
-	areaWidth = Screen.currentResolution.width*0.3f;			// screen dimensions are calculated when game loads
-	areaHeight =  Screen.currentResolution.height*0.3f;
-	screenX = Screen.currentResolution.width;
-	screenY = Screen.currentResolution.height;
+	// Sizes are taken from the game's screen.
+	areaWidth = Screen.width*0.3f;			// screen dimensions are calculated when game loads
+	areaHeight =  Screen.height*0.3f;
+	screenX = Screen.width;
+	screenY = Screen.height;
 }
 }

@@ -34,8 +34,7 @@ bool hasSettingBeenChosen = true;
 
 		if (settingChosen == false && cellChosen == false) {
 
-			// Uses Screen.width, the window size, where the other menus use the monitor
-			// resolution.
+			// Uses Screen.width, the window size, as the other menus do.
 			float x = Screen.width*0.5f - areaWidth*0.5f;
 			float y = Screen.height*0.5f - areaHeight*0.5f;
 		

@@ -30,8 +30,8 @@ public SplashLogo ()
 public virtual void Awake ()
 {
     // Makes the logo a square the height of the screen, replacing the constructor defaults.
-    logoWidth = Screen.currentResolution.height;
-    logoHeight = Screen.currentResolution.height;
+    logoWidth = Screen.height;
+    logoHeight = Screen.height;
 }
 
 /// <summary>
@@ -68,7 +68,7 @@ public virtual void OnGUI ()
 public virtual void Main ()
 {
     // These offsets centre the logo using the size set in Awake.
-    X = (int)(Screen.currentResolution.width*0.5f-logoWidth*0.5f);
-    Y = (int)(Screen.currentResolution.height*0.5f-logoHeight*0.5f);
+    X = (int)(Screen.width*0.5f-logoWidth*0.5f);
+    Y = (int)(Screen.height*0.5f-logoHeight*0.5f);
 }
 }

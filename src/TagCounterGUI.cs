@@ -18,8 +18,6 @@ public GUISkin counterSkin;
 
 public TagCounterGUI ()
 {
-    areaPosX = (int)(Screen.width*0.6f);
-    areaPosY = (int)(Screen.height*0.1f);
 }
 
 /// <summary>
@@ -42,5 +40,7 @@ public virtual void OnGUI ()
 
 public virtual void Main ()
 {
+    areaPosX = (int)(Screen.width*0.6f);
+    areaPosY = (int)(Screen.height*0.1f);
 }
 }

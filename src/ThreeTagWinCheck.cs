@@ -23,6 +23,8 @@ public class ThreeTagWinCheck : MonoBehaviour
 
     private int k;
 
+    private bool hasWon;
+
     public void Update()
     {
         // enemyChoice 1 or 2 overwrites the inspector tags every frame. Any other value keeps
@@ -81,10 +83,11 @@ public class ThreeTagWinCheck : MonoBehaviour
     {
         yield return new WaitForSeconds(1);
         // Reads the fields as refreshed by the latest Update, so a count that climbs back above
-        // targetMin within the second cancels the win.
+        // targetMin within the second cancels the win. Checks that end in the same frame win once.
         bool belowMin = this.i + this.j + this.k <= this.targetMin;
-        if (belowMin)
+        if (belowMin && !this.hasWon)
         {
+            this.hasWon = true;
             UnityEngine.Object.Instantiate(this.newPrefab);
             UnityEngine.Object.Destroy(this.gameObject);
             print("couldwin");

@@ -18,8 +18,8 @@ public TimedObjectDestructor2 ()
 
 public virtual void Update ()
 {
-    // Scheduled on every frame. The earliest call destroys the object.
-    Invoke("DestroyNow", timeOut);
+    // Scheduled once, on the first frame, so one call destroys the object after timeOut.
+    if (!IsInvoking("DestroyNow")) Invoke("DestroyNow", timeOut);
 }
 
 public virtual void DestroyNow ()

@@ -92,17 +92,17 @@ bool hasfinishedDelay = true;
 		if (enemyCount == 0 && delayDone == hasfinishedDelay) {				// if there are no more enemies, display the mission complete menu
 		GUI.skin = buttonSkin;
 		// The button area sits at 85% across and 20% down, centred on its own size.
-		float x = Screen.currentResolution.width*0.85f - areaWidth*0.5f;
-    	float y = Screen.currentResolution.height*0.2f - areaHeight*0.5f;
+		float x = Screen.width*0.85f - areaWidth*0.5f;
+    	float y = Screen.height*0.2f - areaHeight*0.5f;
 		
 	
 		
 		GUILayout.BeginArea (new Rect(x,y,(float)areaWidth,(float)areaHeight));
-		if (GUILayout.Button ("Main Menu", GUILayout.Height(Screen.currentResolution.height*0.03f))) StartCoroutine (OpenLevel ("Main Menu"));
+		if (GUILayout.Button ("Main Menu", GUILayout.Height(Screen.height*0.03f))) StartCoroutine (OpenLevel ("Main Menu"));
 		GUILayout.EndArea();
 		
-		float x2 = Screen.currentResolution.width*0.5f - areaWidth2*0.5f;
-    	float y2 = Screen.currentResolution.height*0.5f - areaHeight2*0.5f;
+		float x2 = Screen.width*0.5f - areaWidth2*0.5f;
+    	float y2 = Screen.height*0.5f - areaHeight2*0.5f;
 		
 	
 		
@@ -146,7 +146,7 @@ bool hasfinishedDelay = true;
 		}
 	
 	public virtual void Main () {
-	screenX = Screen.currentResolution.width;
-	screenY = Screen.currentResolution.height;
+	screenX = Screen.width;
+	screenY = Screen.height;
 }
 }

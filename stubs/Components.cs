@@ -74,7 +74,15 @@ namespace UnityEngine
 
 	public class MeshFilter : Component
 	{
-		public Mesh mesh;
+		/// <summary>The mesh asset that the scene gives.</summary>
+		public Mesh sharedMesh;
+		Mesh instance;
+		/// <summary>Reading it makes this filter's own copy of sharedMesh, as Unity does.</summary>
+		public Mesh mesh
+		{
+			get => instance ??= sharedMesh == null ? null : new Mesh { name = sharedMesh.name + " (Instance)" };
+			set => sharedMesh = instance = value;
+		}
 	}
 
 	public class Collider : Component { }

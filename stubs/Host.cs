@@ -70,7 +70,7 @@ namespace StandIn
 			Drawn.Clear(); OneShots.Clear(); Log.Clear(); Keys.Clear(); Buttons.Clear(); Axes.Clear(); lastButtons.Clear(); slides.Clear();
 			SceneNames.Clear();
 			PlaceScene = null; pendingLevel = null; click = null; keyEvent = null; placing = false;
-			realtime = gameTime = 0; FrameCount = 0; QuitRequested = false;
+			realtime = gameTime = 0; FrameCount = 0; FrameTime = 0.02f; QuitRequested = false;
 			Time.timeScale = 1; Time.deltaTime = 0;
 			Screen.width = 1920; Screen.height = 1080; Screen.currentResolution = new Resolution { width = 1920, height = 1080 };
 			Screen.showCursor = true; Screen.fullScreen = false;
@@ -219,6 +219,7 @@ namespace StandIn
 		}
 
 		internal static void Invoke(MonoBehaviour owner, string method, float delay) => invokes.Add((owner, method, gameTime + delay));
+		internal static bool IsInvoking(MonoBehaviour owner, string method) => invokes.Any(i => ReferenceEquals(i.Owner, owner) && i.Method == method);
 
 		static IEnumerable<MonoBehaviour> Live() => objects.ToList().SelectMany(g => g.components.ToList()).OfType<MonoBehaviour>().Where(m => !m.destroyed && m.enabled);
 

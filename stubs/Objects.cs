@@ -172,6 +172,7 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(IEnumerator routine) => Host.StartRoutine(this, routine);
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) => Host.StartRoutine(this, routine);
 		public void Invoke(string methodName, float time) => Host.Invoke(this, methodName, time);
+		public bool IsInvoking(string methodName) => Host.IsInvoking(this, methodName);
 		public static void print(object message) => Host.Log.Add(message?.ToString() ?? "Null");
 	}
 

@@ -144,6 +144,11 @@ public class ActorTests : SceneTest
 		Host.Run(2);
 		Assert.Equal((10, 1), (Count("R"), Count("Two")));
 		Assert.True(parent == null && child != null);
+		Put<TimedObjectDestructor2>(set: t => t.explosionPrefab = Prefab("Boom"));
+		Host.Run(0.5f);
+		Host.FrameTime = 1;
+		Host.Frame();
+		Assert.Equal(2, Count("Boom"));
 	}
 
 	[Fact]

@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Threading.Tasks;
 using StandIn;
 using UnityEngine;
 using Xunit;
@@ -28,6 +30,16 @@ public class AudioVisualTests : SceneTest
 		Host.Frame(2);
 		Assert.Same(music, Object.FindObjectsOfType(typeof(Music)).Single());
 		Assert.Single(Object.FindObjectsOfType(typeof(Loading_Screen)));
+	}
+
+	[Fact]
+	public async Task J33_MusicWithOneTrackPlaysItAgain()
+	{
+		var music = Put<Music>(set: m => { m.gameObject.AddComponent<AudioSource>(); m.music = new[] { Clip("only") }; m.delay = 0.5f; });
+		Host.Frame();
+		music.audio.Pause();
+		await Task.Run(() => Host.Run(1)).WaitAsync(TimeSpan.FromSeconds(5));
+		Assert.True(music.audio.isPlaying && music.audio.clip.name == "only");
 	}
 
 	[Fact]
@@ -61,9 +73,9 @@ public class AudioVisualTests : SceneTest
 	public void J36_LowPolyModeSwapsEveryOtherMesh()
 	{
 		Mesh plane = new Mesh(), low = new Mesh(), cell = new Mesh();
-		var filters = new[] { plane, low, cell }.Select(mesh => Put<MeshFilter>(set: f => f.mesh = mesh)).ToArray();
+		var filters = new[] { plane, low, cell }.Select(mesh => Put<MeshFilter>(set: f => f.sharedMesh = mesh)).ToArray();
 		Put<LowPolyMode>(set: l => { l.planeMesh = plane; l.lowPolyMesh = low; });
 		Host.Frame();
-		Assert.Equal(new[] { plane, low, low }, filters.Select(f => f.mesh));
+		Assert.Equal(new[] { plane, low, low }, filters.Select(f => f.sharedMesh));
 	}
 }

@@ -84,18 +84,21 @@ public class LevelTests : SceneTest
 		Object.Destroy(virus);
 		Host.Run(0.9f);
 		Assert.Equal(0, Count("Win"));
-		Host.Run(0.2f);
+		Host.FrameTime = 0.2f;
+		Host.Frame();
 		Assert.Equal(1, Count("Win"));
 	}
 
 	[Fact]
 	public void J20_DefeatRestartSpawnsDefeatOnceAndRestarts()
 	{
+		(Screen.width, Screen.height) = (1280, 720);
 		Put<Pausemenu>(set: p => { p.thisLevel = "Level 7"; p.objectives = new string[0]; });
 		Put<DefeatRestart>(set: d => { d.gameObject.AddComponent<AudioSource>(); d.targetTag = "Player"; d.newPrefab = Prefab("Defeat"); d.click = Clip("click"); });
 		Host.Frame(3);
 		Assert.Equal(1, Count("Defeat"));
-		Assert.True(Shows("Restart Mission"));
+		var button = Host.Drawn.Single(d => d.Text == "Restart Mission").Rect;
+		Assert.Equal((512f, 360f, 256f, 36f), (button.x, button.y, button.width, button.height));
 		Host.Click("Restart Mission");
 		Host.Run(0.2f);
 		Assert.True(Played("click"));

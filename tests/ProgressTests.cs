@@ -114,7 +114,7 @@ public class ProgressTests : SceneTest
 	public void J18_LoadOnMinCompletesTheLevelWithItsAchievement()
 	{
 		var bacterium = Thing("Bacterium");
-		Put<LoadOnMin>(set: l => { l.targetTag = "Bacterium"; l.thisLevel = 11; l.levelToLoad = 6; l.alert = Clip("alert"); l.achievementImages = Blanks("medal", 3); });
+		Put<LoadOnMin>(set: l => { l.targetTag = "Bacterium"; l.thisLevel = 11; l.levelToLoad = 6; l.timeOut = 0.5f; l.alert = Clip("alert"); l.achievementImages = Blanks("medal", 3); });
 		Host.Frame();
 		Assert.False(Main_Menu.levelsComplete[11]);
 		Object.Destroy(bacterium);
@@ -123,6 +123,8 @@ public class ProgressTests : SceneTest
 		Assert.True(Shows("Achievement Earned: \nChampion of Health") && Shows("medal 0"));
 		Assert.Equal(0f, Time.timeScale);
 		Host.Run(2.1f);
+		Assert.Equal((0, 1f), (Application.loadedLevel, Time.timeScale));
+		Host.Run(0.5f);
 		Assert.Equal(6, Application.loadedLevel);
 	}
 
@@ -153,7 +155,7 @@ public class ProgressTests : SceneTest
 		Host.Run(1.5f);
 		Assert.Equal(0, Application.loadedLevel);
 		Host.Run(0.6f);
-		Assert.Equal(8, Application.loadedLevel);
+		Assert.Equal((8, 1f), (Application.loadedLevel, Time.timeScale));
 	}
 
 	[Fact]
