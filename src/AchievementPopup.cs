@@ -57,7 +57,7 @@ public class AchievementPopup : MonoBehaviour
 			bool hadAchievement5 = Main_Menu.achievementsComplete[5];
 			int completedCount = 0;
 			bool[] levels = Main_Menu.levelsComplete;
-			for (int i = 0; i < ((System.Array)levels).Length; i = i + 1)
+			for (int i = 0; i < levels.Length; i = i + 1)
 			{
 				bool levelDone = levels[i];
 				if (levelDone == trueValue)
@@ -115,18 +115,18 @@ public class AchievementPopup : MonoBehaviour
 		UnityEngine.GUI.skin = this.skin;
 		if (this.showAchieve1)
 		{
-			UnityEngine.GUI.Box(new Rect((float)this.screenX * 0.8f, (float)this.screenY * 0.05f, (float)this.screenX * 0.05f, (float)this.screenX * 0.05f), this.achievementImages[0]);
-			UnityRuntimeServices.Invoke(typeof(UnityEngine.GUI), "Box", new object[] { new Rect((float)this.screenX * 0.85f, (float)this.screenY * 0.05f, (float)this.screenX * 0.15f, (float)this.screenX * 0.05f), this.achievementTexts[0] }, typeof(UnityEngine.MonoBehaviour));
+			UnityEngine.GUI.Box(new Rect(this.screenX * 0.8f, this.screenY * 0.05f, this.screenX * 0.05f, this.screenX * 0.05f), this.achievementImages[0]);
+			UnityRuntimeServices.Invoke(typeof(UnityEngine.GUI), "Box", new object[] { new Rect(this.screenX * 0.85f, this.screenY * 0.05f, this.screenX * 0.15f, this.screenX * 0.05f), this.achievementTexts[0] }, typeof(UnityEngine.MonoBehaviour));
 		}
 		else if (this.showAchieve2)
 		{
-			UnityEngine.GUI.Box(new Rect((float)this.screenX * 0.8f, (float)this.screenY * 0.05f, (float)this.screenX * 0.05f, (float)this.screenX * 0.05f), this.achievementImages[1]);
-			UnityRuntimeServices.Invoke(typeof(UnityEngine.GUI), "Box", new object[] { new Rect((float)this.screenX * 0.85f, (float)this.screenY * 0.05f, (float)this.screenX * 0.15f, (float)this.screenX * 0.05f), this.achievementTexts[1] }, typeof(UnityEngine.MonoBehaviour));
+			UnityEngine.GUI.Box(new Rect(this.screenX * 0.8f, this.screenY * 0.05f, this.screenX * 0.05f, this.screenX * 0.05f), this.achievementImages[1]);
+			UnityRuntimeServices.Invoke(typeof(UnityEngine.GUI), "Box", new object[] { new Rect(this.screenX * 0.85f, this.screenY * 0.05f, this.screenX * 0.15f, this.screenX * 0.05f), this.achievementTexts[1] }, typeof(UnityEngine.MonoBehaviour));
 		}
 		else if (this.showAchieve3)
 		{
-			UnityEngine.GUI.Box(new Rect((float)this.screenX * 0.8f, (float)this.screenY * 0.05f, (float)this.screenX * 0.05f, (float)this.screenX * 0.05f), this.achievementImages[2]);
-			UnityRuntimeServices.Invoke(typeof(UnityEngine.GUI), "Box", new object[] { new Rect((float)this.screenX * 0.85f, (float)this.screenY * 0.05f, (float)this.screenX * 0.15f, (float)this.screenX * 0.05f), this.achievementTexts[2] }, typeof(UnityEngine.MonoBehaviour));
+			UnityEngine.GUI.Box(new Rect(this.screenX * 0.8f, this.screenY * 0.05f, this.screenX * 0.05f, this.screenX * 0.05f), this.achievementImages[2]);
+			UnityRuntimeServices.Invoke(typeof(UnityEngine.GUI), "Box", new object[] { new Rect(this.screenX * 0.85f, this.screenY * 0.05f, this.screenX * 0.15f, this.screenX * 0.05f), this.achievementTexts[2] }, typeof(UnityEngine.MonoBehaviour));
 		}
 	}
 

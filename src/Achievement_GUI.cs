@@ -50,29 +50,29 @@ public class Achievement_GUI : MonoBehaviour
 		UnityEngine.GUI.skin = achievementSkin;
 		float scrollOffset = 0f;
 		int index = 0;
-		UnityEngine.GUI.Box(new Rect((float)screenX * 0.05f, (float)screenY * 0.05f, (float)screenX * 0.2f, (float)screenX * 0.025f), RuntimeServices.op_Addition("Pathogens Destroyed: ", Main_Menu.pathogensDestroyed));
+		UnityEngine.GUI.Box(new Rect(screenX * 0.05f, screenY * 0.05f, screenX * 0.2f, screenX * 0.025f), RuntimeServices.op_Addition("Pathogens Destroyed: ", Main_Menu.pathogensDestroyed));
 		// achievementTitles drives the loop, so achievementsComplete and both graphic arrays must
 		// have at least as many entries as there are titles.
-		for (int i = 0; i < ((Array)achievementTitles).Length; i = i + 1)
+		for (int i = 0; i < achievementTitles.Length; i = i + 1)
 		{
 			string title = achievementTitles[i];
-			scrollOffset = scrollPoint * (float)screenX * 0.3f;
+			scrollOffset = scrollPoint * screenX * 0.3f;
 			if (Main_Menu.achievementsComplete[index] == trueValue)
 			{
-				UnityEngine.GUI.DrawTexture(new Rect((float)screenX * 0.1f + (float)screenX * 0.3f * (float)index - scrollOffset, (float)screenY * 0.2f, (float)screenX * 0.3f, (float)screenX * 0.3f), achievementGraphics[index], ScaleMode.ScaleToFit);
-				UnityEngine.GUI.Box(new Rect((float)screenX * 0.325f + (float)screenX * 0.3f * (float)index - scrollOffset, (float)screenY * 0.7f, (float)screenX * 0.075f, (float)screenX * 0.075f), completeGraphic);
+				UnityEngine.GUI.DrawTexture(new Rect(screenX * 0.1f + screenX * 0.3f * index - scrollOffset, screenY * 0.2f, screenX * 0.3f, screenX * 0.3f), achievementGraphics[index], ScaleMode.ScaleToFit);
+				UnityEngine.GUI.Box(new Rect(screenX * 0.325f + screenX * 0.3f * index - scrollOffset, screenY * 0.7f, screenX * 0.075f, screenX * 0.075f), completeGraphic);
 			}
 			if (!Main_Menu.achievementsComplete[index])
 			{
-				UnityEngine.GUI.DrawTexture(new Rect((float)screenX * 0.1f + (float)screenX * 0.3f * (float)index - scrollOffset, (float)screenY * 0.2f, (float)screenX * 0.3f, (float)screenX * 0.3f), achievementIncompleteGraphics[index], ScaleMode.ScaleToFit);
-				UnityEngine.GUI.Box(new Rect((float)screenX * 0.325f + (float)screenX * 0.3f * (float)index - scrollOffset, (float)screenY * 0.7f, (float)screenX * 0.075f, (float)screenX * 0.075f), incompleteGraphic);
+				UnityEngine.GUI.DrawTexture(new Rect(screenX * 0.1f + screenX * 0.3f * index - scrollOffset, screenY * 0.2f, screenX * 0.3f, screenX * 0.3f), achievementIncompleteGraphics[index], ScaleMode.ScaleToFit);
+				UnityEngine.GUI.Box(new Rect(screenX * 0.325f + screenX * 0.3f * index - scrollOffset, screenY * 0.7f, screenX * 0.075f, screenX * 0.075f), incompleteGraphic);
 			}
-			UnityEngine.GUI.Box(new Rect((float)screenX * 0.1f + (float)screenX * 0.3f * (float)index - scrollOffset, (float)screenY * 0.7f, (float)screenX * 0.225f, (float)screenX * 0.075f), title);
+			UnityEngine.GUI.Box(new Rect(screenX * 0.1f + screenX * 0.3f * index - scrollOffset, screenY * 0.7f, screenX * 0.225f, screenX * 0.075f), title);
 			index = index + 1;
 		}
 		// Value range 0 to 4 with a thumb size of 1 lets the view scroll across up to five extra
 		// column widths.
-		scrollPoint = UnityEngine.GUI.HorizontalScrollbar(new Rect((float)screenX * 0.05f, (float)screenY * 0.8f, (float)screenX * 0.9f, (float)screenY * 0.05f), scrollPoint, 1f, 0f, 4f);
+		scrollPoint = UnityEngine.GUI.HorizontalScrollbar(new Rect(screenX * 0.05f, screenY * 0.8f, screenX * 0.9f, screenY * 0.05f), scrollPoint, 1f, 0f, 4f);
 	}
 
 	/// <summary>
@@ -92,7 +92,7 @@ public class Achievement_GUI : MonoBehaviour
 		}
 		int completedCount = 0;
 		bool[] levels = Main_Menu.levelsComplete;
-		for (int i = 0; i < ((Array)levels).Length; i = i + 1)
+		for (int i = 0; i < levels.Length; i = i + 1)
 		{
 			bool levelDone = levels[i];
 			if (levelDone == trueValue)

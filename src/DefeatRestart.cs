@@ -56,7 +56,7 @@ public class DefeatRestart : MonoBehaviour
             GUI.skin = this.skin;
             // Button sizes are fractions of the screen. At 1920x1080 it is at x 768, y 540, sized
             // 384x54.
-            bool restartClicked = GUI.Button(new Rect((float)this.screenX * 0.4f, (float)this.screenY * 0.5f, (float)this.screenX * 0.2f, (float)this.screenY * 0.05f), "Restart Mission");
+            bool restartClicked = GUI.Button(new Rect(this.screenX * 0.4f, this.screenY * 0.5f, this.screenX * 0.2f, this.screenY * 0.05f), "Restart Mission");
             if (restartClicked)
             {
                 Pausemenu pausemenu = (Pausemenu)UnityEngine.Object.FindObjectOfType(typeof(Pausemenu));

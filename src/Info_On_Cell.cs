@@ -84,28 +84,28 @@ public class Info_On_Cell : MonoBehaviour
 				UnityEngine.Time.timeScale = 0f;
 				// The reticle is screenX*0.07 wide, so subtracting half of it centres it on the
 				// cell; y is flipped because GUI rows grow downward.
-				float x = viewportPoint.x * (float)this.screenX - (float)this.screenX * 0.035f;
-				float y = (float)this.screenY - (viewportPoint.y * (float)this.screenY + (float)this.screenX * 0.035f);
+				float x = viewportPoint.x * this.screenX - this.screenX * 0.035f;
+				float y = this.screenY - (viewportPoint.y * this.screenY + this.screenX * 0.035f);
 				UnityEngine.Screen.showCursor = true;
 				Main_Menu.hideHUD = true;
-				UnityEngine.GUI.DrawTexture(new Rect(x, y, (float)this.screenX * 0.07f, (float)this.screenX * 0.07f), this.reticle);
+				UnityEngine.GUI.DrawTexture(new Rect(x, y, this.screenX * 0.07f, this.screenX * 0.07f), this.reticle);
 				int boxX = 0;
 				// The text box goes to the side of the screen opposite the cell so it does not
 				// cover it.
 				if (viewportPoint.x < 0.5f)
 				{
-					boxX = (int)((float)this.screenX * 0.6f);
+					boxX = (int)(this.screenX * 0.6f);
 				}
 				else if (viewportPoint.x >= 0.5f)
 				{
-					boxX = (int)((float)this.screenX * 0.05f);
+					boxX = (int)(this.screenX * 0.05f);
 				}
 				// The style is shared with the skin, so the font is restored right after drawing
 				// to avoid changing other boxes.
 				this.infoStyle.font = this.infoFont;
-				UnityEngine.GUI.Box(new Rect((float)boxX, (float)this.screenY * 0.2f, (float)this.screenX * 0.4f, (float)this.screenY * 0.4f), this.info, this.infoStyle);
+				UnityEngine.GUI.Box(new Rect(boxX, this.screenY * 0.2f, this.screenX * 0.4f, this.screenY * 0.4f), this.info, this.infoStyle);
 				this.infoStyle.font = this.originalFont;
-				if (UnityEngine.GUI.Button(new Rect((float)boxX + (float)this.screenX * 0.1f, (float)this.screenY * 0.65f, (float)this.screenX * 0.2f, (float)this.screenY * 0.05f), "Continue"))
+				if (UnityEngine.GUI.Button(new Rect(boxX + this.screenX * 0.1f, this.screenY * 0.65f, this.screenX * 0.2f, this.screenY * 0.05f), "Continue"))
 				{
 					// Continue restores time, the HUD state captured in Awake and the hidden
 					// cursor.

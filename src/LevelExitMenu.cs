@@ -26,11 +26,11 @@ public virtual void Awake ()
 public virtual void OnGUI ()
 {
     GUI.skin = menuSkin;
-    float x = (float)(Screen.width*0.5f-areaWidth*0.5f);
-    float y = (float)(Screen.height*0.5f-areaHeight*0.5f);
+    float x = Screen.width*0.5f-areaWidth*0.5f;
+    float y = Screen.height*0.5f-areaHeight*0.5f;
     GUILayout.BeginArea(new Rect(x, y, areaWidth, areaHeight));
     // Every click starts another OpenLevel coroutine.
-    if (GUILayout.Button("Main Menu", new GUILayoutOption[]{GUILayout.Height((float)50)}))
+    if (GUILayout.Button("Main Menu", new GUILayoutOption[]{GUILayout.Height(50)}))
     {
         StartCoroutine(OpenLevel("Main Menu"));
     }

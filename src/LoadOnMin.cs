@@ -159,12 +159,12 @@ public class LoadOnMin : MonoBehaviour
         {
             // The icon's height also uses screenX, so it stays square. At 1920 wide it is 96x96 at
             // x 1536.
-            GUI.Box(new Rect((float)this.screenX * 0.8f, (float)this.screenY * 0.05f, (float)this.screenX * 0.05f, (float)this.screenX * 0.05f), this.achievementImages[0]);
+            GUI.Box(new Rect(this.screenX * 0.8f, this.screenY * 0.05f, this.screenX * 0.05f, this.screenX * 0.05f), this.achievementImages[0]);
             // The element is typed as object, so the GUI.Box overload is picked at runtime. The
             // box spans 0.85 to 1.0 of the width.
             UnityRuntimeServices.Invoke(typeof(GUI), "Box", new object[]
             {
-                new Rect((float)this.screenX * 0.85f, (float)this.screenY * 0.05f, (float)this.screenX * 0.15f, (float)this.screenX * 0.05f),
+                new Rect(this.screenX * 0.85f, this.screenY * 0.05f, this.screenX * 0.15f, this.screenX * 0.05f),
                 this.achievementTexts[0]
             }, typeof(MonoBehaviour));
         }
@@ -173,10 +173,10 @@ public class LoadOnMin : MonoBehaviour
             bool second = this.showAchieve2;
             if (second)
             {
-                GUI.Box(new Rect((float)this.screenX * 0.8f, (float)this.screenY * 0.05f, (float)this.screenX * 0.05f, (float)this.screenX * 0.05f), this.achievementImages[1]);
+                GUI.Box(new Rect(this.screenX * 0.8f, this.screenY * 0.05f, this.screenX * 0.05f, this.screenX * 0.05f), this.achievementImages[1]);
                 UnityRuntimeServices.Invoke(typeof(GUI), "Box", new object[]
                 {
-                    new Rect((float)this.screenX * 0.85f, (float)this.screenY * 0.05f, (float)this.screenX * 0.15f, (float)this.screenX * 0.05f),
+                    new Rect(this.screenX * 0.85f, this.screenY * 0.05f, this.screenX * 0.15f, this.screenX * 0.05f),
                     this.achievementTexts[1]
                 }, typeof(MonoBehaviour));
             }
@@ -185,10 +185,10 @@ public class LoadOnMin : MonoBehaviour
                 bool third = this.showAchieve3;
                 if (third)
                 {
-                    GUI.Box(new Rect((float)this.screenX * 0.8f, (float)this.screenY * 0.05f, (float)this.screenX * 0.05f, (float)this.screenX * 0.05f), this.achievementImages[2]);
+                    GUI.Box(new Rect(this.screenX * 0.8f, this.screenY * 0.05f, this.screenX * 0.05f, this.screenX * 0.05f), this.achievementImages[2]);
                     UnityRuntimeServices.Invoke(typeof(GUI), "Box", new object[]
                     {
-                        new Rect((float)this.screenX * 0.85f, (float)this.screenY * 0.05f, (float)this.screenX * 0.15f, (float)this.screenX * 0.05f),
+                        new Rect(this.screenX * 0.85f, this.screenY * 0.05f, this.screenX * 0.15f, this.screenX * 0.05f),
                         this.achievementTexts[2]
                     }, typeof(MonoBehaviour));
                 }

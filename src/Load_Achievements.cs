@@ -35,7 +35,7 @@ public class Load_Achievements : MonoBehaviour
 		{
 			StreamReader streamReader = File.OpenText(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Load_Achievements.path, "/"), this.fileName));
 			bool[] achievements = Main_Menu.achievementsComplete;
-			for (int i = 0; i < ((System.Array)achievements).Length; i = i + 1)
+			for (int i = 0; i < achievements.Length; i = i + 1)
 			{
 				string line = streamReader.ReadLine();
 				// Any line other than "1", including a missing one, reads as false.
@@ -59,7 +59,7 @@ public class Load_Achievements : MonoBehaviour
 		{
 			StreamReader levelReader = File.OpenText(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Load_Achievements.path, "/"), this.fileName2));
 			bool[] levels = Main_Menu.levelsComplete;
-			for (int j = 0; j < ((System.Array)levels).Length; j = j + 1)
+			for (int j = 0; j < levels.Length; j = j + 1)
 			{
 				string levelLine = levelReader.ReadLine();
 				if (levelLine == "1")

@@ -21,7 +21,7 @@ public class LowPolyMode : MonoBehaviour
 	{
 		object property = UnityRuntimeServices.GetProperty(typeof(Main_Menu), "lowPoly");
 		UnityEngine.GameObject[] gameObjects = UnityEngine.Object.FindObjectsOfType(typeof(GameObject)) as UnityEngine.GameObject[];
-		for (int i = 0; i < ((System.Array)gameObjects).Length; i = i + 1)
+		for (int i = 0; i < gameObjects.Length; i = i + 1)
 		{
 			UnityEngine.GameObject gameObject = gameObjects[i];
 			// Objects without a MeshFilter are skipped.

@@ -30,8 +30,8 @@ public class MainMenuButton : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		UnityEngine.GUI.skin = menuSkin;
-		float areaX = (float)UnityEngine.Screen.width * 0.85f - this.areaWidth * 0.5f;
-		float areaY = (float)UnityEngine.Screen.height * 0.17f - this.areaHeight * 0.5f;
+		float areaX = UnityEngine.Screen.width * 0.85f - this.areaWidth * 0.5f;
+		float areaY = UnityEngine.Screen.height * 0.17f - this.areaHeight * 0.5f;
 		GUILayout.BeginArea(new Rect(areaX, areaY, this.areaWidth, this.areaHeight));
 		if (GUILayout.Button("Main Menu", new GUILayoutOption[0]))
 		{

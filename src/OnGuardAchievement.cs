@@ -35,7 +35,7 @@ public class OnGuardAchievement : MonoBehaviour {
 		if (showAchieve == true) {
 		GUI.skin = skin;			
 		// Height uses screenX so the image box stays square.
-		GUI.Box (new Rect ((screenX*0.8f), (screenY*0.05f), (screenX*0.05f), (screenX*0.05f)), achievementImage as Texture2D);
+		GUI.Box (new Rect ((screenX*0.8f), (screenY*0.05f), (screenX*0.05f), (screenX*0.05f)), achievementImage);
 		GUI.Box (new Rect ((screenX*0.85f), (screenY*0.05f), (screenX*0.15f), (screenX*0.05f)), achievementText);
 			}
 

@@ -59,12 +59,12 @@ public class PathogenAchievement : MonoBehaviour {
 		if (showAchieve1 == true) {
 		// Height uses screenX so the image box stays square. Index 0 of the images and texts
 		// belongs to the first achievement.
-		GUI.Box (new Rect ((screenX*0.8f), (screenY*0.05f), (screenX*0.05f), (screenX*0.05f)), achievementImages[0] as Texture2D);
+		GUI.Box (new Rect ((screenX*0.8f), (screenY*0.05f), (screenX*0.05f), (screenX*0.05f)), achievementImages[0]);
 		GUI.Box (new Rect ((screenX*0.85f), (screenY*0.05f), (screenX*0.15f), (screenX*0.05f)), (string)achievementTexts[ 0]);
 			}
 			
 		if (showAchieve2 == true) {
-		GUI.Box (new Rect ((screenX*0.8f), (screenY*0.05f), (screenX*0.05f), (screenX*0.05f)), achievementImages[1] as Texture2D);
+		GUI.Box (new Rect ((screenX*0.8f), (screenY*0.05f), (screenX*0.05f), (screenX*0.05f)), achievementImages[1]);
 		GUI.Box (new Rect ((screenX*0.85f), (screenY*0.05f), (screenX*0.15f), (screenX*0.05f)), (string)achievementTexts[1]);
 			}
 		}

@@ -35,8 +35,8 @@ public class SaveAndQuitMenu : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		UnityEngine.GUI.skin = menuSkin;
-		float areaX = (float)UnityEngine.Screen.width * 0.5f - this.areaWidth * 0.5f;
-		float areaY = (float)UnityEngine.Screen.height * 0.42f - this.areaHeight * 0.5f;
+		float areaX = UnityEngine.Screen.width * 0.5f - this.areaWidth * 0.5f;
+		float areaY = UnityEngine.Screen.height * 0.42f - this.areaHeight * 0.5f;
 		GUILayout.BeginArea(new Rect(areaX, areaY, this.areaWidth, this.areaHeight));
 		if (GUILayout.Button("Continue", new GUILayoutOption[0]))
 		{

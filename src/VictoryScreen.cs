@@ -97,7 +97,7 @@ bool hasfinishedDelay = true;
 		
 	
 		
-		GUILayout.BeginArea (new Rect(x,y,(float)areaWidth,(float)areaHeight));
+		GUILayout.BeginArea (new Rect(x,y,areaWidth,areaHeight));
 		if (GUILayout.Button ("Main Menu", GUILayout.Height(Screen.height*0.03f))) StartCoroutine (OpenLevel ("Main Menu"));
 		GUILayout.EndArea();
 		
@@ -107,7 +107,7 @@ bool hasfinishedDelay = true;
 	
 		
 		
-		GUI.Label(new Rect(x2,y2,(float)areaWidth2,(float)areaHeight2), "Victory!", style);			// Victory text graphic
+		GUI.Label(new Rect(x2,y2,areaWidth2,areaHeight2), "Victory!", style);			// Victory text graphic
 		
 		// alreadyWon is set after the first victory frame, so the win sound plays only once.
 		if (alreadyWon == false) {
@@ -125,7 +125,7 @@ bool hasfinishedDelay = true;
 		if (showAchieve == true) {
 			GUI.skin = buttonSkin;			
 			// Height uses screenX so the image box stays square.
-			GUI.Box (new Rect ((screenX*0.8f), 0, (screenX*0.05f), (screenX*0.05f)), achievementImage as Texture2D);	// render graphic for achievement
+			GUI.Box (new Rect ((screenX*0.8f), 0, (screenX*0.05f), (screenX*0.05f)), achievementImage);	// render graphic for achievement
 			GUI.Box (new Rect ((screenX*0.85f), 0, (screenX*0.15f), (screenX*0.05f)), (achievementText));
 			}
 
