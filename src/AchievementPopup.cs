@@ -45,7 +45,6 @@ public class AchievementPopup : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider collision)
 	{
-		bool trueValue = true;
 		if (collision.gameObject.tag == "Player")
 		{
 			this.startTime = Time.realtimeSinceStartup;
@@ -60,7 +59,7 @@ public class AchievementPopup : MonoBehaviour
 			for (int i = 0; i < levels.Length; i = i + 1)
 			{
 				bool levelDone = levels[i];
-				if (levelDone == trueValue)
+				if (levelDone)
 				{
 					completedCount = completedCount + 1;
 				}

@@ -46,7 +46,6 @@ public class Achievement_GUI : MonoBehaviour
 	/// </summary>
 	public virtual void OnGUI()
 	{
-		bool trueValue = true;
 		UnityEngine.GUI.skin = achievementSkin;
 		float scrollOffset = 0f;
 		int index = 0;
@@ -57,7 +56,7 @@ public class Achievement_GUI : MonoBehaviour
 		{
 			string title = achievementTitles[i];
 			scrollOffset = scrollPoint * screenX * 0.3f;
-			if (Main_Menu.achievementsComplete[index] == trueValue)
+			if (Main_Menu.achievementsComplete[index])
 			{
 				UnityEngine.GUI.DrawTexture(new Rect(screenX * 0.1f + screenX * 0.3f * index - scrollOffset, screenY * 0.2f, screenX * 0.3f, screenX * 0.3f), achievementGraphics[index], ScaleMode.ScaleToFit);
 				UnityEngine.GUI.Box(new Rect(screenX * 0.325f + screenX * 0.3f * index - scrollOffset, screenY * 0.7f, screenX * 0.075f, screenX * 0.075f), completeGraphic);
@@ -81,7 +80,6 @@ public class Achievement_GUI : MonoBehaviour
 	/// </summary>
 	public virtual void Awake()
 	{
-		bool trueValue = true;
 		if (Main_Menu.pathogensDestroyed >= 50)
 		{
 			Main_Menu.achievementsComplete[0] = true;
@@ -95,7 +93,7 @@ public class Achievement_GUI : MonoBehaviour
 		for (int i = 0; i < levels.Length; i = i + 1)
 		{
 			bool levelDone = levels[i];
-			if (levelDone == trueValue)
+			if (levelDone)
 			{
 				completedCount = completedCount + 1;
 			}
@@ -105,11 +103,11 @@ public class Achievement_GUI : MonoBehaviour
 		{
 			Main_Menu.achievementsComplete[5] = true;
 		}
-		if (Main_Menu.levelsComplete[12] == trueValue)
+		if (Main_Menu.levelsComplete[12])
 		{
 			Main_Menu.achievementsComplete[3] = true;
 		}
-		if (Main_Menu.levelsComplete[11] == trueValue)
+		if (Main_Menu.levelsComplete[11])
 		{
 			Main_Menu.achievementsComplete[2] = true;
 		}

@@ -33,10 +33,9 @@ public virtual void FixedUpdate ()
     if(grounded)
     {
         float horizontal = Input.GetAxis("Horizontal");
-        float num = 0;
         float vertical = Input.GetAxis("Vertical");
         // Rebuilding with y = 0 drops the gravity that built up while airborne.
-        moveDirection = new Vector3(horizontal, num, vertical);
+        moveDirection = new Vector3(horizontal, 0, vertical);
         moveDirection = this.transform.TransformDirection(moveDirection);
         moveDirection *= speed;
         if(Input.GetButton("Jump"))

@@ -154,8 +154,7 @@ public class LoadOnMin : MonoBehaviour
     public void OnGUI()
     {
         GUI.skin = this.skin;
-        bool first = this.showAchieve1;
-        if (first)
+        if (this.showAchieve1)
         {
             // The icon's height also uses screenX, so it stays square. At 1920 wide it is 96x96 at
             // x 1536.
@@ -170,8 +169,7 @@ public class LoadOnMin : MonoBehaviour
         }
         else
         {
-            bool second = this.showAchieve2;
-            if (second)
+            if (this.showAchieve2)
             {
                 GUI.Box(new Rect(this.screenX * 0.8f, this.screenY * 0.05f, this.screenX * 0.05f, this.screenX * 0.05f), this.achievementImages[1]);
                 UnityRuntimeServices.Invoke(typeof(GUI), "Box", new object[]
@@ -182,8 +180,7 @@ public class LoadOnMin : MonoBehaviour
             }
             else
             {
-                bool third = this.showAchieve3;
-                if (third)
+                if (this.showAchieve3)
                 {
                     GUI.Box(new Rect(this.screenX * 0.8f, this.screenY * 0.05f, this.screenX * 0.05f, this.screenX * 0.05f), this.achievementImages[2]);
                     UnityRuntimeServices.Invoke(typeof(GUI), "Box", new object[]

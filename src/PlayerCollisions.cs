@@ -34,7 +34,6 @@ public class PlayerCollisions : MonoBehaviour
 
     public void OnTriggerEnter(Collider other)
     {
-        bool yes = true;
         // Tags are tested in order tag1 to tag5. Only the first match is replaced, so duplicate
         // tags reach only the earlier prefab.
         if (other.gameObject.tag == this.tag1)
@@ -43,9 +42,8 @@ public class PlayerCollisions : MonoBehaviour
             // for the Instantiate below.
             UnityEngine.Object.Destroy(other.gameObject);
             UnityEngine.Object.Instantiate(this.prefab1, other.transform.position, other.transform.rotation);
-            // yes is always true, so this tests animate alone. Animate true needs an Animation
-            // component on this object.
-            if (this.animate == yes)
+            // Animate true needs an Animation component on this object.
+            if (this.animate)
             {
                 this.animation.CrossFade(this.animationName, 0.1f);
             }
@@ -54,7 +52,7 @@ public class PlayerCollisions : MonoBehaviour
         {
             UnityEngine.Object.Destroy(other.gameObject);
             UnityEngine.Object.Instantiate(this.prefab2, other.transform.position, other.transform.rotation);
-            if (this.animate == yes)
+            if (this.animate)
             {
                 this.animation.CrossFade(this.animationName, 0.1f);
             }
@@ -63,7 +61,7 @@ public class PlayerCollisions : MonoBehaviour
         {
             UnityEngine.Object.Destroy(other.gameObject);
             UnityEngine.Object.Instantiate(this.prefab3, other.transform.position, other.transform.rotation);
-            if (this.animate == yes)
+            if (this.animate)
             {
                 this.animation.CrossFade(this.animationName, 0.1f);
             }
@@ -72,7 +70,7 @@ public class PlayerCollisions : MonoBehaviour
         {
             UnityEngine.Object.Destroy(other.gameObject);
             UnityEngine.Object.Instantiate(this.prefab4, other.transform.position, other.transform.rotation);
-            if (this.animate == yes)
+            if (this.animate)
             {
                 this.animation.CrossFade(this.animationName, 0.1f);
             }
@@ -81,7 +79,7 @@ public class PlayerCollisions : MonoBehaviour
         {
             UnityEngine.Object.Destroy(other.gameObject);
             UnityEngine.Object.Instantiate(this.prefab5, other.transform.position, other.transform.rotation);
-            if (this.animate == yes)
+            if (this.animate)
             {
                 this.animation.CrossFade(this.animationName, 0.1f);
             }

@@ -27,7 +27,6 @@ public class RandomInfectionMenu : MonoBehaviour {
 	public GUISkin menuSkin;
 	
 	public virtual void  OnGUI (){
-bool hasSettingBeenChosen = true;
 	GUI.skin = menuSkin;	
 		
 		// select random level
@@ -63,7 +62,7 @@ bool hasSettingBeenChosen = true;
 		
 		// select immune cell type
 		
-		else if (settingChosen == hasSettingBeenChosen && cellChosen == false && enemyChosen == false){
+		else if (settingChosen == true && cellChosen == false && enemyChosen == false){
 			float x = Screen.width*0.5f - areaWidth*0.5f;
 			float y = Screen.height*0.5f - areaHeight*0.5f;
 		
@@ -85,7 +84,7 @@ bool hasSettingBeenChosen = true;
 		
 		// select enemy type
 		
-		else if (cellChosen == hasSettingBeenChosen && enemyChosen == false){
+		else if (cellChosen == true && enemyChosen == false){
 			float x = Screen.width*0.5f - areaWidth*0.5f;
 			float y = Screen.height*0.5f - areaHeight*0.5f;
 		
@@ -110,7 +109,7 @@ bool hasSettingBeenChosen = true;
 		
 		
 		// This runs on every OnGUI call once all three flags are true.
-		if (settingChosen == hasSettingBeenChosen && enemyChosen == hasSettingBeenChosen && cellChosen == hasSettingBeenChosen) {
+		if (settingChosen == true && enemyChosen == true && cellChosen == true) {
 			Main_Menu.firstOpen = false;
 			Application.LoadLevel (Main_Menu.settingChoice);		// load level
 		}

@@ -13,7 +13,6 @@ public class Save_Achievements : MonoBehaviour {
 	/// </summary>
 	public virtual void  Awake (){			// write achievementsComplete & levelsComplete
 	
-bool hasBeenCompleted = true;
 
 	StreamWriter saveFile = null;
 	
@@ -32,7 +31,7 @@ bool hasBeenCompleted = true;
 		
 for (int count = 0; count < (Main_Menu.achievementsComplete).Length; count++) // write if achievements are complete or not to file
 		{
-	if (Main_Menu.achievementsComplete[count] == hasBeenCompleted) saveFile.WriteLine("1"); else saveFile.WriteLine("0");
+	if (Main_Menu.achievementsComplete[count] == true) saveFile.WriteLine("1"); else saveFile.WriteLine("0");
 		}
 
 	saveFile.WriteLine(Main_Menu.pathogensDestroyed);	// write other stats like enemies destroyed & random missions played
@@ -47,7 +46,7 @@ if(System.IO.File.Exists(((persistPath + "/") + fileName2)))
         saveFile = System.IO.File.CreateText(((persistPath + "/") + fileName2)); 
 		
 		for (int count = 0; count < (Main_Menu.levelsComplete).Length; count++) {
-	if (Main_Menu.levelsComplete[count] == hasBeenCompleted) saveFile.WriteLine("1"); // write which levels have been completed to file
+	if (Main_Menu.levelsComplete[count] == true) saveFile.WriteLine("1"); // write which levels have been completed to file
 	else saveFile.WriteLine("0");
 		
 		}

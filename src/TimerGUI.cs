@@ -30,8 +30,7 @@ public TimerGUI ()
 /// </summary>
 public virtual void Update ()
 {
-    bool flag = true;
-    if (canCount != flag)
+    if (!canCount)
     {
     }
     else

@@ -39,7 +39,6 @@ public class VictoryScreen : MonoBehaviour {
 		}	
 	
 	public virtual void  Update (){
-bool hasfinishedDelay = true;
 	int enemyValue = 0;
 	
 	if (Main_Menu.enemyChoice == 1) {
@@ -64,7 +63,7 @@ bool hasfinishedDelay = true;
 		for (int count = 0; count < (GameObject.FindGameObjectsWithTag(enemyTags[2])).Length; count++) enemyValue++;
 		for (int count = 0; count < (GameObject.FindGameObjectsWithTag(enemyTags[3])).Length; count++) enemyValue++;
 		enemyCount = enemyValue;									// find the current number of enemy types
-		if (enemyCount == 0 && delayDone == hasfinishedDelay) {										// if the enemy count is 0 and the delay after loading has finished
+		if (enemyCount == 0 && delayDone == true) {										// if the enemy count is 0 and the delay after loading has finished
 			
 			// hasCounted keeps this increment to once per scene.
 			if (hasCounted == false) {	
@@ -88,8 +87,7 @@ bool hasfinishedDelay = true;
 		}
 		
 	public virtual void  OnGUI (){
-bool hasfinishedDelay = true;
-		if (enemyCount == 0 && delayDone == hasfinishedDelay) {				// if there are no more enemies, display the mission complete menu
+		if (enemyCount == 0 && delayDone == true) {				// if there are no more enemies, display the mission complete menu
 		GUI.skin = buttonSkin;
 		// The button area sits at 85% across and 20% down, centred on its own size.
 		float x = Screen.width*0.85f - areaWidth*0.5f;
