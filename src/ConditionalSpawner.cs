@@ -20,17 +20,17 @@ public string requiredTag;
 /// </summary>
 public virtual IEnumerator Start ()
 {
-    int num = 0;
+    int count = 0;
     yield return new WaitForSeconds(timeOut);
-    GameObject[] array = GameObject.FindGameObjectsWithTag(requiredTag);
-    int num4 = 0;
-    while (num4 < array.Length)
+    GameObject[] targets = GameObject.FindGameObjectsWithTag(requiredTag);
+    int i = 0;
+    while (i < targets.Length)
     {
-        num++;
-        num4++;
+        count++;
+        i++;
     }
     // A requiredSurvivors of zero or less always passes.
-    if (num >= requiredSurvivors)
+    if (count >= requiredSurvivors)
     {
         Instantiate(newPrefab, this.transform.position, this.transform.rotation);
         Destroy(this.gameObject);

@@ -18,9 +18,9 @@ public class Loading_Screen : MonoBehaviour
 
 	public Texture2D completedLvl;
 
-	private int x;
+	private int screenX;
 
-	private int y;
+	private int screenY;
 
 	public GUIStyle style;
 
@@ -40,7 +40,7 @@ public class Loading_Screen : MonoBehaviour
 
 	private Texture2D levelGraphic;
 
-	private int j;
+	private int frame;
 
 	private bool originalHUD;
 
@@ -71,7 +71,7 @@ public class Loading_Screen : MonoBehaviour
 		if (UnityEngine.Application.loadedLevel > 1 && UnityEngine.Application.loadedLevel < 28)
 		{
 			Loading_Screen.display = true;
-			this.j = 0;
+			this.frame = 0;
 			this.prevTime = UnityEngine.Time.realtimeSinceStartup;
 			Main_Menu.hideHUD = true;
 			UnityEngine.Time.timeScale = 0f;
@@ -89,9 +89,9 @@ public class Loading_Screen : MonoBehaviour
 	{
 		// Background frames advance every 0.2 real seconds, since timeScale is 0, and stop on the
 		// last frame.
-		if (Loading_Screen.display && this.j < this.backgrounds.Length - 1 && !(Time.realtimeSinceStartup - this.prevTime <= 0.2f))
+		if (Loading_Screen.display && this.frame < this.backgrounds.Length - 1 && !(Time.realtimeSinceStartup - this.prevTime <= 0.2f))
 		{
-			this.j = this.j + 1;
+			this.frame = this.frame + 1;
 			this.prevTime = Time.realtimeSinceStartup;
 		}
 	}
@@ -100,21 +100,21 @@ public class Loading_Screen : MonoBehaviour
 	{
 		if (Loading_Screen.display)
 		{
-			UnityEngine.GUI.DrawTexture(new Rect(0f, 0f, this.x, this.y), this.backgrounds[this.j], ScaleMode.ScaleAndCrop);
+			UnityEngine.GUI.DrawTexture(new Rect(0f, 0f, this.screenX, this.screenY), this.backgrounds[this.frame], ScaleMode.ScaleAndCrop);
 			// Thirteen icons are drawn, so levelLocs and levelsComplete need at least 13 entries.
 			for (int i = 0; i < 13; i = i + 1)
 			{
 				Texture2D levelIcon = (i != this.PlaceLevel(UnityEngine.Application.loadedLevel) ? (!Main_Menu.levelsComplete[i] ? this.lockedLvl : this.completedLvl) : this.selectedLvl);
-				UnityEngine.GUI.DrawTexture(new Rect(this.levelLocs[i].x * this.x, this.levelLocs[i].y * this.y, this.x * 0.05f, this.x * 0.05f), levelIcon);
+				UnityEngine.GUI.DrawTexture(new Rect(this.levelLocs[i].x * this.screenX, this.levelLocs[i].y * this.screenY, this.screenX * 0.05f, this.screenX * 0.05f), levelIcon);
 			}
 			UnityEngine.GUI.skin = this.skin;
-			UnityEngine.GUI.Label(new Rect(this.x * 0.55f, this.y * 0.1f, this.x * 0.4f, this.y * 0.1f), this.levelTitles[this.PlaceLevel(UnityEngine.Application.loadedLevel)], this.style);
+			UnityEngine.GUI.Label(new Rect(this.screenX * 0.55f, this.screenY * 0.1f, this.screenX * 0.4f, this.screenY * 0.1f), this.levelTitles[this.PlaceLevel(UnityEngine.Application.loadedLevel)], this.style);
 			// Descriptions, images and captions are indexed per build index, offset by 2, while
 			// the title uses the grouped PlaceLevel slot.
-			UnityEngine.GUI.Label(new Rect(this.x * 0.55f, this.y * 0.2f, this.x * 0.4f, this.y * 0.4f), this.levelDescriptions[UnityEngine.Application.loadedLevel - 2], this.style2);
-			UnityEngine.GUI.Box(new Rect(this.x * 0.38f, this.y * 0.2f, this.x * 0.15f, this.x * 0.15f), this.images[UnityEngine.Application.loadedLevel - 2]);
-			UnityEngine.GUI.Box(new Rect(this.x * 0.38f, this.y * 0.2f + this.x * 0.15f, this.x * 0.15f, this.y * 0.07f), this.captions[UnityEngine.Application.loadedLevel - 2]);
-			if (UnityEngine.GUI.Button(new Rect(this.x * 0.65f, this.y * 0.6f, this.x * 0.2f, this.y * 0.05f), "Save and Exit"))
+			UnityEngine.GUI.Label(new Rect(this.screenX * 0.55f, this.screenY * 0.2f, this.screenX * 0.4f, this.screenY * 0.4f), this.levelDescriptions[UnityEngine.Application.loadedLevel - 2], this.style2);
+			UnityEngine.GUI.Box(new Rect(this.screenX * 0.38f, this.screenY * 0.2f, this.screenX * 0.15f, this.screenX * 0.15f), this.images[UnityEngine.Application.loadedLevel - 2]);
+			UnityEngine.GUI.Box(new Rect(this.screenX * 0.38f, this.screenY * 0.2f + this.screenX * 0.15f, this.screenX * 0.15f, this.screenY * 0.07f), this.captions[UnityEngine.Application.loadedLevel - 2]);
+			if (UnityEngine.GUI.Button(new Rect(this.screenX * 0.65f, this.screenY * 0.6f, this.screenX * 0.2f, this.screenY * 0.05f), "Save and Exit"))
 			{
 				((Pausemenu)UnityEngine.Object.FindObjectOfType(typeof(Pausemenu))).WriteSave();
 				Main_Menu.hideHUD = this.originalHUD;
@@ -123,9 +123,9 @@ public class Loading_Screen : MonoBehaviour
 			// Continue is hidden while a level is still loading.
 			if (UnityEngine.Application.isLoadingLevel)
 			{
-				UnityEngine.GUI.Box(new Rect(this.x * 0.65f, this.y * 0.55f, this.x * 0.2f, this.y * 0.05f), "Loading...");
+				UnityEngine.GUI.Box(new Rect(this.screenX * 0.65f, this.screenY * 0.55f, this.screenX * 0.2f, this.screenY * 0.05f), "Loading...");
 			}
-			else if (UnityEngine.GUI.Button(new Rect(this.x * 0.65f, this.y * 0.55f, this.x * 0.2f, this.y * 0.05f), "Continue"))
+			else if (UnityEngine.GUI.Button(new Rect(this.screenX * 0.65f, this.screenY * 0.55f, this.screenX * 0.2f, this.screenY * 0.05f), "Continue"))
 			{
 				UnityEngine.Time.timeScale = 1f;
 				UnityEngine.Screen.showCursor = false;
@@ -209,8 +209,8 @@ public class Loading_Screen : MonoBehaviour
 
 	public virtual void Main()
 	{
-		this.x = UnityEngine.Screen.width;
-		this.y = UnityEngine.Screen.height;
+		this.screenX = UnityEngine.Screen.width;
+		this.screenY = UnityEngine.Screen.height;
 		this.prevTime = Time.realtimeSinceStartup;
 	}
 }

@@ -25,8 +25,8 @@ public string fileToLoad = "save";
 private string line;
 private string levelToLoad = "Level 1 - First Encounter";
 private int page;
-private int ScreenX;
-private int ScreenY;
+private int areaX;
+private int areaY;
 public GUIStyle style;
 public string[] achievementTitles;
 public Texture2D[] achievementGraphics;
@@ -216,7 +216,7 @@ void  OnGUI (){
 
 		GUI.skin = menuSkin;
 		GUILayoutOption options4Buttons = GUILayout.Height( areaHeight / 9 );
-		GUILayout.BeginArea( new Rect( ScreenX, ScreenY, areaWidth, areaHeight ) );
+		GUILayout.BeginArea( new Rect( areaX, areaY, areaWidth, areaHeight ) );
 
 		// Check whether a save file exists. If one is found, use its information to open the level
 
@@ -279,7 +279,7 @@ void  OnGUI (){
 		// The setup runs in three steps: setting, then cell, then enemy. Each step's buttons show
 		// only until its flag is set.
 		if ( settingChosen == false && cellChosen == false ) {
-			GUILayout.BeginArea( new Rect( ScreenX, ScreenY, areaWidth, areaHeight ) );
+			GUILayout.BeginArea( new Rect( areaX, areaY, areaWidth, areaHeight ) );
 			if ( GUILayout.Button( "Capillary" , options5Buttons ) )  {
 				settingChoice = "RI Capillary";
 				settingChosen = true;
@@ -300,7 +300,7 @@ void  OnGUI (){
 			}
 			GUILayout.EndArea();
 		} else if ( settingChosen == true && cellChosen == false && enemyChosen == false ) {
-			GUILayout.BeginArea( new Rect( ScreenX, ScreenY, areaWidth, areaHeight ) );
+			GUILayout.BeginArea( new Rect( areaX, areaY, areaWidth, areaHeight ) );
 			if ( GUILayout.Button( "T Cell" , options5Buttons ) )  {
 				cellChoice = 1;
 				cellChosen = true;
@@ -315,7 +315,7 @@ void  OnGUI (){
 			}
 			GUILayout.EndArea();
 		} else if ( cellChosen == true && enemyChosen == false ) {
-			GUILayout.BeginArea( new Rect( ScreenX, ScreenY, areaWidth, areaHeight ) );
+			GUILayout.BeginArea( new Rect( areaX, areaY, areaWidth, areaHeight ) );
 			if ( GUILayout.Button( "Bacteria" , options5Buttons ) )  {
 				enemyChoice = 1;
 				enemyChosen = true;
@@ -349,7 +349,7 @@ void  OnGUI (){
 
 		// Display each achievement
 
-		float arbitrary = 0;
+		float scrollOffset = 0;
 		Texture2D icon = null;
 
 		// Titles index achievementsComplete and both graphics arrays, so there can be no more than
@@ -358,17 +358,17 @@ void  OnGUI (){
 
 			//Different achievements are paged over with the scroll bar at the bottom
 
-			arbitrary = scrollPoint*X*0.3f;
+			scrollOffset = scrollPoint*X*0.3f;
 
 			if ( achievementsComplete[t] == true ) {
-				GUI.DrawTexture( new Rect( X*0.1f + X*0.3f*t - arbitrary , Y*0.2f, X*0.3f, X*0.3f ), achievementGraphics[t], ScaleMode.ScaleToFit );
+				GUI.DrawTexture( new Rect( X*0.1f + X*0.3f*t - scrollOffset , Y*0.2f, X*0.3f, X*0.3f ), achievementGraphics[t], ScaleMode.ScaleToFit );
 				icon = completeGraphic;
 			} if ( achievementsComplete[t] == false ) {
-				GUI.DrawTexture( new Rect( X*0.1f + X*0.3f*t - arbitrary , Y*0.2f, X*0.3f, X*0.3f ), achievementIncompleteGraphics[t], ScaleMode.ScaleToFit );
+				GUI.DrawTexture( new Rect( X*0.1f + X*0.3f*t - scrollOffset , Y*0.2f, X*0.3f, X*0.3f ), achievementIncompleteGraphics[t], ScaleMode.ScaleToFit );
 				icon = incompleteGraphic;
 			}
-			GUI.Box( new Rect( X*0.1f + X*0.3f*t - arbitrary , Y*0.7f, X*0.25f, X*0.05f ), achievement );
-			GUI.DrawTexture( new Rect( X*0.35f + X*0.3f*t - arbitrary , Y*0.7f, X*0.05f, X*0.05f ), icon );
+			GUI.Box( new Rect( X*0.1f + X*0.3f*t - scrollOffset , Y*0.7f, X*0.25f, X*0.05f ), achievement );
+			GUI.DrawTexture( new Rect( X*0.35f + X*0.3f*t - scrollOffset , Y*0.7f, X*0.05f, X*0.05f ), icon );
 			t++;
 		}
 		// A range of 0 to 4 with six entries lets the row scroll until the last two are on screen.
@@ -379,7 +379,7 @@ void  OnGUI (){
 		// Page 3 displays a glossary of cells
 
 		case 3:
-		float arbitrary2 = 0;
+		float scrollOffset2 = 0;
 		GUI.skin = menuSkin;
 		int i = 0;
 		// Images and entries are indexed together and must be the same length.
@@ -387,11 +387,11 @@ void  OnGUI (){
 
 			// Move the entry window in response to the scroll view
 
-			arbitrary2 = scrollPoint2*X*0.3f;
+			scrollOffset2 = scrollPoint2*X*0.3f;
 
 			// Draw a square portrait of the cell
 
-			GUI.Box( new Rect( X*0.1f + X*0.3f*i - arbitrary2, Y*0.2f, X*0.25f, X*0.25f ), images[i] );
+			GUI.Box( new Rect( X*0.1f + X*0.3f*i - scrollOffset2, Y*0.2f, X*0.25f, X*0.25f ), images[i] );
 
 			// Use a cell-like font to draw the entry
 
@@ -399,7 +399,7 @@ void  OnGUI (){
 			// The skin's box style is shared, so the font must be restored right after this box.
 			// Otherwise every later box would use the cell font.
 			menuSkin.box.font = altFont;
-			GUI.Box( new Rect( X*0.075f + X*0.3f*i - arbitrary2, Y*0.65f, X*0.3f, X*0.15f ), entries[i] );
+			GUI.Box( new Rect( X*0.075f + X*0.3f*i - scrollOffset2, Y*0.65f, X*0.3f, X*0.15f ), entries[i] );
 
 			// Revert to the old font
 
@@ -413,7 +413,7 @@ void  OnGUI (){
 
 		case 4:
 		GUI.skin = menuSkin;
-		GUILayout.BeginArea( new Rect( ScreenX, ScreenY, areaWidth, areaHeight ) );
+		GUILayout.BeginArea( new Rect( areaX, areaY, areaWidth, areaHeight ) );
 		reflective1 = GUILayout.Toggle( reflective1, "Reflective textures on leukocytes and pathogens" );
 		reflective2 = GUILayout.Toggle( reflective2, "Reflective textures on environments" );
 		GUILayout.Label( "(Recommended for high-performance machines only)" );
@@ -508,8 +508,8 @@ void  Main (){
 // 324).
 areaWidth = Screen.width*0.3f;
 areaHeight = Screen.height*0.4f;
-ScreenX =( int )( ( Screen.width*0.5f ) -( areaWidth*0.5f ) );
-ScreenY =( int )( ( Screen.height*0.5f ) -( areaHeight*0.5f ) );
+areaX =( int )( ( Screen.width*0.5f ) -( areaWidth*0.5f ) );
+areaY =( int )( ( Screen.height*0.5f ) -( areaHeight*0.5f ) );
 X = Screen.width;
 Y = Screen.height;
 }

@@ -14,8 +14,8 @@ public class ObjectiveProgressBar : MonoBehaviour {
 	public string[] tags;
 	public float max;
 	private float oldVal;
-	private int i;
-	float dis;
+	private int step;
+	float displayValue;
 	private int screenX;
 	private int screenY;
 	
@@ -31,22 +31,22 @@ public class ObjectiveProgressBar : MonoBehaviour {
 		}	
 		
 		
-		// Lerp moves the drawn value toward the new count over 11 frames. oldVal 10, value 0 and i
-		// 3 give dis 7.
+		// Lerp moves the drawn value toward the new count over 11 frames. oldVal 10, value 0 and step
+		// 3 give displayValue 7.
 		if (value != oldVal) {						//  Create smooth animation going from health bar1 to health bar 2
 		
-			dis = Mathf.Lerp(oldVal, value, i * 0.1f);
-			i++;
-			if (i > 10) {
+			displayValue = Mathf.Lerp(oldVal, value, step * 0.1f);
+			step++;
+			if (step > 10) {
 				oldVal = value;
-				i = 0;
+				step = 0;
 				}
 				
 			}
 		
 		
-		// max 10 and dis 7 give 0.7, a fill of 0.49 of the screen width.
-		float updateVal = dis/max;						// set decimal between 0 and 1		
+		// max 10 and displayValue 7 give 0.7, a fill of 0.49 of the screen width.
+		float updateVal = displayValue/max;						// set decimal between 0 and 1		
 		
 	
 		float speedBarLength = screenX*0.7f*updateVal;					// set relative distance

@@ -28,8 +28,8 @@ public class Pausemenu : MonoBehaviour {
 	public string[] tags;
 	public float max;										// maximum enemies that can be onscreen
 	private float oldVal;
-	private int i;
-	float dis;	
+	private int step;
+	float displayValue;	
 	private int screenX;
 	private int screenY;	
 	
@@ -136,18 +136,18 @@ public class Pausemenu : MonoBehaviour {
 		if (value != oldVal) {			
 		
 			// Lerp steps toward the new count over 11 frames, with t = 0, 0.1 ... 1.0, then oldVal
-			// catches up. oldVal 0, value 8 and i 5 give dis 4.
-			dis = Mathf.Lerp(oldVal, value, i * 0.1f);
-			i++;
-			if (i > 10) {
+			// catches up. oldVal 0, value 8 and step 5 give displayValue 4.
+			displayValue = Mathf.Lerp(oldVal, value, step * 0.1f);
+			step++;
+			if (step > 10) {
 				oldVal = value;
-				i = 0;
+				step = 0;
 				}
 				
 			}
 
-		// max 20 and dis 5 give 0.25, so the fill is 0.7*0.25 of the screen width.
-		float updateVal = dis/max;												// set decimal between 0 and 1 for how many enemies there are
+		// max 20 and displayValue 5 give 0.25, so the fill is 0.7*0.25 of the screen width.
+		float updateVal = displayValue/max;												// set decimal between 0 and 1 for how many enemies there are
 		
 
 		float speedBarLength = screenX*0.7f*updateVal;							// speed bar dimensions relative to screen resolution

@@ -56,9 +56,9 @@ public virtual void Awake ()
 /// </summary>
 public virtual void InstantiateNow ()
 {
-    Vector2 vector = UnityEngine.Random.insideUnitCircle * randomPositionFactor;
-    Vector3 vector2 = this.transform.position + vector.x * this.transform.right + vector.y * this.transform.up;
-    Instantiate(NewPrefab, vector2, this.transform.rotation);
+    Vector2 offset = UnityEngine.Random.insideUnitCircle * randomPositionFactor;
+    Vector3 spawnPosition = this.transform.position + offset.x * this.transform.right + offset.y * this.transform.up;
+    Instantiate(NewPrefab, spawnPosition, this.transform.rotation);
 }
 
 public virtual void Main ()

@@ -32,20 +32,20 @@ public virtual void LateUpdate ()
     {
         target = GameObject.FindGameObjectWithTag("Player").transform;
     }
-    float num = target.eulerAngles.y;
-    float num2 = target.position.y + height;
-    float num3 = this.transform.eulerAngles.y;
-    float num4 = this.transform.position.y;
+    float wantedRotationAngle = target.eulerAngles.y;
+    float wantedHeight = target.position.y + height;
+    float currentRotationAngle = this.transform.eulerAngles.y;
+    float currentHeight = this.transform.position.y;
     // Each frame closes damping × deltaTime of the gap. For example, 3 × 0.02 closes 6% of the yaw
     // gap.
-    num3 = Mathf.LerpAngle(num3, num, rotationDamping*Time.deltaTime);
-    num4 = Mathf.Lerp(num4, num2, heightDamping*Time.deltaTime);
-    Quaternion quaternion = Quaternion.Euler(0, num3, 0);
+    currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping*Time.deltaTime);
+    currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping*Time.deltaTime);
+    Quaternion currentRotation = Quaternion.Euler(0, currentRotationAngle, 0);
     // The camera sits distance units behind the target along the damped yaw, at the damped height.
     this.transform.position = target.position;
-    this.transform.position -= quaternion*Vector3.forward*distance;
+    this.transform.position -= currentRotation*Vector3.forward*distance;
     Vector3 position = this.transform.position;
-    position.y = num4;
+    position.y = currentHeight;
     this.transform.position = position;
     this.transform.LookAt(target);
 }

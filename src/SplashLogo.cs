@@ -18,8 +18,8 @@ public int logoWidth;
 public int logoHeight;
 
 private float alpha;
-private int X;
-private int Y;
+private int logoX;
+private int logoY;
 
 public SplashLogo ()
 {
@@ -61,14 +61,14 @@ public virtual void OnGUI ()
     }
     else
     {
-        GUI.DrawTexture(new Rect(X, Y, logoWidth, logoHeight), logo);
+        GUI.DrawTexture(new Rect(logoX, logoY, logoWidth, logoHeight), logo);
     }
 }
 
 public virtual void Main ()
 {
     // These offsets centre the logo using the size set in Awake.
-    X = (int)(Screen.width*0.5f-logoWidth*0.5f);
-    Y = (int)(Screen.height*0.5f-logoHeight*0.5f);
+    logoX = (int)(Screen.width*0.5f-logoWidth*0.5f);
+    logoY = (int)(Screen.height*0.5f-logoHeight*0.5f);
 }
 }

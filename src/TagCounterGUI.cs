@@ -26,16 +26,16 @@ public TagCounterGUI ()
 /// </summary>
 public virtual void OnGUI ()
 {
-    int num = 0;
+    int count = 0;
     GUI.skin = counterSkin;
-    object[] array = GameObject.FindGameObjectsWithTag(targetTag);
-    int num2 = 0;
-    while (num2 < array.Length)
+    GameObject[] targets = GameObject.FindGameObjectsWithTag(targetTag);
+    int i = 0;
+    while (i < targets.Length)
     {
-        num++;
-        num2++;
+        count++;
+        i++;
     }
-    GUI.Box(new Rect(Screen.width*0.6f, Screen.height*0.1f, areaX, areaY), message + num + message2);
+    GUI.Box(new Rect(Screen.width*0.6f, Screen.height*0.1f, areaX, areaY), message + count + message2);
 }
 
 public virtual void Main ()

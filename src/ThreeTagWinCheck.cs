@@ -17,11 +17,11 @@ public class ThreeTagWinCheck : MonoBehaviour
 
     public Transform newPrefab;
 
-    private int i;
+    private int firstCount;
 
-    private int j;
+    private int secondCount;
 
-    private int k;
+    private int thirdCount;
 
     private bool hasWon;
 
@@ -43,15 +43,15 @@ public class ThreeTagWinCheck : MonoBehaviour
             this.target2Tag = "Infected Cell";
             this.target3Tag = "Virus 2";
         }
-        this.i = 0;
-        this.j = 0;
-        this.k = 0;
+        this.firstCount = 0;
+        this.secondCount = 0;
+        this.thirdCount = 0;
         GameObject[] firstTargets = GameObject.FindGameObjectsWithTag(this.targetTag);
         int l = 0;
         int firstLength = firstTargets.Length;
         while (l < firstLength)
         {
-            this.i++;
+            this.firstCount++;
             l++;
         }
         GameObject[] secondTargets = GameObject.FindGameObjectsWithTag(this.target2Tag);
@@ -59,7 +59,7 @@ public class ThreeTagWinCheck : MonoBehaviour
         int secondLength = secondTargets.Length;
         while (l2 < secondLength)
         {
-            this.j++;
+            this.secondCount++;
             l2++;
         }
         GameObject[] thirdTargets = GameObject.FindGameObjectsWithTag(this.target3Tag);
@@ -67,11 +67,11 @@ public class ThreeTagWinCheck : MonoBehaviour
         int thirdLength = thirdTargets.Length;
         while (l3 < thirdLength)
         {
-            this.k++;
+            this.thirdCount++;
             l3++;
         }
         // Sums the three tags. A tag set in two fields is counted twice.
-        bool belowMin = this.i + this.j + this.k <= this.targetMin;
+        bool belowMin = this.firstCount + this.secondCount + this.thirdCount <= this.targetMin;
         if (belowMin)
         {
             // Starts a new check on every frame the sum stays low.
@@ -84,7 +84,7 @@ public class ThreeTagWinCheck : MonoBehaviour
         yield return new WaitForSeconds(1);
         // Reads the fields as refreshed by the latest Update, so a count that climbs back above
         // targetMin within the second cancels the win. Checks that end in the same frame win once.
-        bool belowMin = this.i + this.j + this.k <= this.targetMin;
+        bool belowMin = this.firstCount + this.secondCount + this.thirdCount <= this.targetMin;
         if (belowMin && !this.hasWon)
         {
             this.hasWon = true;

@@ -24,15 +24,15 @@ public TimedObjectproducer3 ()
 /// </summary>
 public virtual void Awake ()
 {
-    int num = 0;
-    object[] array = GameObject.FindGameObjectsWithTag(targetTag);
-    int num2 = 0;
-    while (num2 < array.Length)
+    int count = 0;
+    GameObject[] targets = GameObject.FindGameObjectsWithTag(targetTag);
+    int i = 0;
+    while (i < targets.Length)
     {
-        num++;
-        num2++;
+        count++;
+        i++;
     }
-    if(num <= enemyMax)
+    if(count <= enemyMax)
     {
         Invoke("InstantiateNow", timeOut);
     }
