@@ -4,13 +4,13 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>Section D of the jobs: actors.</summary>
+/// <summary>Actors.</summary>
 public class ActorTests : SceneTest
 {
 	static readonly Vector3 Far = new Vector3(0, 0, 10);
 
 	[Fact]
-	public void J24_NewMovement2AcceleratesCapsSlowsAndTurns()
+	public void NewMovement2AcceleratesCapsSlowsAndTurns()
 	{
 		Main_Menu.turnSpeed = 2;
 		var cell = Put<NewMovement2>(set: m => { m.acceleration = 1; m.maxSpd = 3; m.friction = 0.5f; });
@@ -26,7 +26,7 @@ public class ActorTests : SceneTest
 	}
 
 	[Fact]
-	public void J24_KnockbackZonePushesTheTargetsSpeeds()
+	public void KnockbackZonePushesTheTargetsSpeeds()
 	{
 		var cell = Put<NewMovement2>("Player", new Vector3(0, 0, 2));
 		cell.verticalSpd = 1;
@@ -36,7 +36,7 @@ public class ActorTests : SceneTest
 	}
 
 	[Fact]
-	public void J24_FPSWalkerFallsWalksAndJumps()
+	public void FPSWalkerFallsWalksAndJumps()
 	{
 		var walker = Put<FPSWalker>(at: new Vector3(0, 1, 0));
 		Host.Run(0.5f);
@@ -50,7 +50,7 @@ public class ActorTests : SceneTest
 	}
 
 	[Fact]
-	public void J24_NewMovementPlaysTheAnimationOfTheKey()
+	public void NewMovementPlaysTheAnimationOfTheKey()
 	{
 		var cell = Put<NewMovement>(set: m => { m.gameObject.AddComponent<Animation>(); m.ForwardAnimation = "Forward"; m.RightAnimation = "Right"; });
 		Host.Keys.Add("w");
@@ -62,7 +62,7 @@ public class ActorTests : SceneTest
 	}
 
 	[Fact]
-	public void J25_SmoothFollowAndCameraChanging()
+	public void SmoothFollowAndCameraChanging()
 	{
 		var player = Thing("Player", new Vector3(1, 0, 1));
 		var follow = Put<SmoothFollow>();
@@ -78,7 +78,7 @@ public class ActorTests : SceneTest
 	}
 
 	[Fact]
-	public void J26_OneReturnPressOneShot()
+	public void OneReturnPressOneShot()
 	{
 		Put<Shooting>(set: s => s.newPrefab = Prefab("Shot"));
 		Host.Frame();
@@ -91,7 +91,7 @@ public class ActorTests : SceneTest
 	}
 
 	[Fact]
-	public void J27_SpawnersFollowTheMenuChoices()
+	public void SpawnersFollowTheMenuChoices()
 	{
 		(Main_Menu.cellChoice, Main_Menu.enemyChoice, Main_Menu.randomEnemy) = (2, 2, 1);
 		Put<PlayerSpawner>(set: s => { s.player1 = Prefab("P1"); s.player2 = Prefab("P2"); s.player3 = Prefab("P3"); });
@@ -106,7 +106,7 @@ public class ActorTests : SceneTest
 	}
 
 	[Fact]
-	public void J27_SpawnerChoicesForTheFirstCellAndEnemy()
+	public void SpawnerChoicesForTheFirstCellAndEnemy()
 	{
 		(Main_Menu.cellChoice, Main_Menu.enemyChoice, Main_Menu.randomEnemy) = (1, 1, 2);
 		Put<PlayerSpawner>(set: s => { s.player1 = Prefab("P1"); s.player2 = Prefab("P2"); });
@@ -118,7 +118,7 @@ public class ActorTests : SceneTest
 	}
 
 	[Fact]
-	public void J28_TimedSpawnsAndRemovals()
+	public void TimedSpawnsAndRemovals()
 	{
 		Put<RandomSpawner>(at: Far, set: r => { r.NewPrefab = Prefab("R"); r.randomPositionFactor = 1; r.TimeOut1 = 1; r.TimeOut10 = 3; });
 		Put<ConditionalSpawner>(set: c => { c.timeOut = 1; c.requiredTag = "Survivor"; c.requiredSurvivors = 1; c.newPrefab = Prefab("Reinforcement"); });
@@ -152,7 +152,7 @@ public class ActorTests : SceneTest
 	}
 
 	[Fact]
-	public void J28_FungusSpreadsUpToMaxAndNotThroughAnObstacle()
+	public void FungusSpreadsUpToMaxAndNotThroughAnObstacle()
 	{
 		System.Action<Fungus_Propagation> fungus = f => { f.daughter = Prefab(f.tag); f.effect = Prefab("Spore"); f.timeOut = 3; f.repeatTimes = 3; f.spread = 3; f.max = 1; f.height = 1; f.transform.localScale = new Vector3(2, 2, 2); };
 		Put("Fungus", set: fungus);
@@ -165,7 +165,7 @@ public class ActorTests : SceneTest
 	}
 
 	[Fact]
-	public void J29_ChasersTurnToAndMoveTowardTheNearestTarget()
+	public void ChasersTurnToAndMoveTowardTheNearestTarget()
 	{
 		var near = Thing("Bacterium", new Vector3(0, 0, 5));
 		Thing("Bacterium", new Vector3(0, 0, -20));
@@ -190,7 +190,7 @@ public class ActorTests : SceneTest
 	}
 
 	[Fact]
-	public void J29_RandomEnemyAndSelfDestroyingChasersConvertOnContact()
+	public void RandomEnemyAndSelfDestroyingChasersConvertOnContact()
 	{
 		Main_Menu.randomEnemy = 2;
 		GameObject a = Thing("Cell A", new Vector3(0, 0, 5)), b = Thing("Cell B", new Vector3(0, 0, -5));
@@ -206,7 +206,7 @@ public class ActorTests : SceneTest
 	}
 
 	[Fact]
-	public void J30_ContactSwapsExplodeOnTheirContacts()
+	public void ContactSwapsExplodeOnTheirContacts()
 	{
 		var boom = Prefab("Boom");
 		var at = new Vector3(3, 0, 0);
@@ -234,7 +234,7 @@ public class ActorTests : SceneTest
 	}
 
 	[Fact]
-	public void J30_ReplacersSwapThemselvesAndTheOther()
+	public void ReplacersSwapThemselvesAndTheOther()
 	{
 		var replace = Put<ReplaceOnCollisionTrigger>(set: r => r.newPrefab = Prefab("Replaced"));
 		var delayed = Put<DelayedReplacer>(set: r => { r.newPrefab = Prefab("Late"); r.timeOut = 1; });
@@ -250,7 +250,7 @@ public class ActorTests : SceneTest
 	}
 
 	[Fact]
-	public void J31_ContactResponderBranches()
+	public void ContactResponderBranches()
 	{
 		System.Func<GameObject> responder = () => Put<ContactResponder>(set: c => { c.newPrefab = Prefab("Infected"); c.defeatPrefab = Prefab("Defeat"); c.bacteriumPrefab = Prefab("Colony"); }).gameObject;
 		var wall = Thing("Indestructable");
@@ -266,7 +266,7 @@ public class ActorTests : SceneTest
 	}
 
 	[Fact]
-	public void J31_SpawnLimitersCapInfections()
+	public void SpawnLimitersCapInfections()
 	{
 		System.Func<GameObject> limiter = () => Put<ContactSpawnLimiter>("Virus", set: c => { c.newPrefab = Prefab("Infected"); c.limitTag = "Infected"; c.enemyLimit = 2; c.indestructableTag = "Wall"; c.friendTag = "Friend"; }).gameObject;
 		Host.Trigger(limiter(), Thing("Friend"));
@@ -287,7 +287,7 @@ public class ActorTests : SceneTest
 	}
 
 	[Fact]
-	public void J31_ImpactsCollisionsAndDiverter()
+	public void ImpactsCollisionsAndDiverter()
 	{
 		var impact = Put<ProjectileImpactSpawner>(at: Far, set: p => { p.newPrefab = Prefab("Splash"); p.defeatPrefab = Prefab("Defeat"); p.TimeOut = 1; });
 		Host.Trigger(impact.gameObject, Thing("Player"));
@@ -311,7 +311,7 @@ public class ActorTests : SceneTest
 	}
 
 	[Fact]
-	public void J32_AttackAnimationWaitsForAttacking()
+	public void AttackAnimationWaitsForAttacking()
 	{
 		var cell = Put<AttackAnimationPlayer>(set: a => { a.gameObject.AddComponent<Animation>(); a.animationName = "Swim"; });
 		Host.Frame();

@@ -6,11 +6,11 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>Section E of the jobs: audio and visuals.</summary>
+/// <summary>Audio and visuals.</summary>
 public class AudioVisualTests : SceneTest
 {
 	[Fact]
-	public void J33_MusicChangesTracksFollowsVolumeAndStaysSingle()
+	public void MusicChangesTracksFollowsVolumeAndStaysSingle()
 	{
 		OpenMenu();
 		Host.Frame();
@@ -33,7 +33,7 @@ public class AudioVisualTests : SceneTest
 	}
 
 	[Fact]
-	public async Task J33_MusicWithOneTrackPlaysItAgain()
+	public async Task MusicWithOneTrackPlaysItAgain()
 	{
 		var music = Put<Music>(set: m => { m.gameObject.AddComponent<AudioSource>(); m.music = new[] { Clip("only") }; m.delay = 0.5f; });
 		Host.Frame();
@@ -43,7 +43,7 @@ public class AudioVisualTests : SceneTest
 	}
 
 	[Fact]
-	public void J34_AudioStartAndAdjustVolumes()
+	public void AudioStartAndAdjustVolumes()
 	{
 		(Main_Menu.soundFXVolume, Main_Menu.musicVolume) = (0.4f, 0.7f);
 		var effect = Put<AudioSource>();
@@ -58,7 +58,7 @@ public class AudioVisualTests : SceneTest
 	}
 
 	[Fact]
-	public void J35_Movers()
+	public void Movers()
 	{
 		var spin = Put<Rotation>(set: r => r.ey = 2);
 		var flow = Put<Bloodflow>(set: b => { b.FlowRate = 0.1f; b.transform.rotation = Quaternion.Euler(0, 90, 0); });
@@ -70,7 +70,7 @@ public class AudioVisualTests : SceneTest
 	}
 
 	[Fact]
-	public void J36_LowPolyModeSwapsEveryOtherMesh()
+	public void LowPolyModeSwapsEveryOtherMesh()
 	{
 		Mesh plane = new Mesh(), low = new Mesh(), cell = new Mesh();
 		var filters = new[] { plane, low, cell }.Select(mesh => Put<MeshFilter>(set: f => f.sharedMesh = mesh)).ToArray();

@@ -4,11 +4,11 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>Section C of the jobs: level rules and HUD.</summary>
+/// <summary>Level rules and HUD.</summary>
 public class LevelTests : SceneTest
 {
 	[Fact]
-	public void J19_CollisionCounterLoadsAtTheExactCount()
+	public void CollisionCounterLoadsAtTheExactCount()
 	{
 		var counter = Put<CollisionCounter>(set: c => { c.TargetCount = 2; c.levelToLoad = 5; });
 		Host.Trigger(counter.gameObject, Thing("Cell"));
@@ -20,7 +20,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J19_CollisionCounter4CountsTaggedEntriesAndLosesOnce()
+	public void CollisionCounter4CountsTaggedEntriesAndLosesOnce()
 	{
 		var counter = Put<CollisionCounter4>(set: c => { c.TargetCount = 2; c.targetTag = "Bacterium"; c.lossPrefab = Prefab("Loss"); });
 		foreach (var tag in new[] { "Cell", "Bacterium", "Cell", "Bacterium", "Bacterium" }) Host.Trigger(counter.gameObject, Thing(tag));
@@ -28,7 +28,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J19_TargetGoalsLoseAtTheTargetAndWinAfterTimeOut()
+	public void TargetGoalsLoseAtTheTargetAndWinAfterTimeOut()
 	{
 		var collision = Put<CollisionTargetGoal>(set: c => { c.TargetCount = 2; c.TimeOut = 1; c.lossPrefab = Prefab("Loss"); c.winPrefab = Prefab("Win"); });
 		var trigger = Put<TriggerTargetGoal>(set: c => { c.TargetCount = 2; c.TimeOut = 1; c.lossPrefab = Prefab("Loss 2"); c.winPrefab = Prefab("Win 2"); });
@@ -46,7 +46,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J19_TriggerTargetGoalWinsWithoutALoss()
+	public void TriggerTargetGoalWinsWithoutALoss()
 	{
 		Put<TriggerTargetGoal>(set: c => { c.TargetCount = 2; c.TimeOut = 1; c.winPrefab = Prefab("Win"); });
 		Host.Run(0.95f);
@@ -56,7 +56,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J20_DestroyOnMinAndMax()
+	public void DestroyOnMinAndMax()
 	{
 		var virus = Thing("Virus");
 		Thing("Bacterium");
@@ -74,7 +74,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J20_ThreeTagWinCheckUsesTheEnemyChoice()
+	public void ThreeTagWinCheckUsesTheEnemyChoice()
 	{
 		Main_Menu.enemyChoice = 2;
 		var virus = Thing("Virus");
@@ -90,7 +90,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J20_DefeatRestartSpawnsDefeatOnceAndRestarts()
+	public void DefeatRestartSpawnsDefeatOnceAndRestarts()
 	{
 		(Screen.width, Screen.height) = (1280, 720);
 		Put<Pausemenu>(set: p => { p.thisLevel = "Level 7"; p.objectives = new string[0]; });
@@ -106,7 +106,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J21_TimerCountsDownAndLosesOnce()
+	public void TimerCountsDownAndLosesOnce()
 	{
 		Put<TimerGUI>(set: t => { t.timeOut = 3; t.defeatPrefab = Prefab("Defeat"); });
 		Host.Frame();
@@ -119,7 +119,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J22_HudCounters()
+	public void HudCounters()
 	{
 		Thing("Virus");
 		Thing("Virus");
@@ -144,7 +144,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J23_InfoOnCellShowsOncePerCell()
+	public void InfoOnCellShowsOncePerCell()
 	{
 		PutCellScene(false);
 		Host.Frame();
@@ -165,7 +165,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J23_InfoOnCellWaitsWhenDelayed()
+	public void InfoOnCellWaitsWhenDelayed()
 	{
 		PutCellScene(true);
 		Host.Run(0.9f);

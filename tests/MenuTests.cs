@@ -5,11 +5,11 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>Section A of the jobs: menus and saved games.</summary>
+/// <summary>Menus and saved games.</summary>
 public class MenuTests : SceneTest
 {
 	[Fact]
-	public void J1_MainMenuOpensFromTheSavedFiles()
+	public void MainMenuOpensFromTheSavedFiles()
 	{
 		Write("achievements", 0, 0, 0, 0, 0, 0, 200, 10);
 		Write("levels_complete", Enumerable.Range(0, 13).Select(i => i >= 11 ? 1 : 0).Cast<object>().ToArray());
@@ -32,7 +32,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void J1_AllThirteenLevelsGiveTheLastAchievement()
+	public void AllThirteenLevelsGiveTheLastAchievement()
 	{
 		Write("levels_complete", Enumerable.Repeat((object)1, 13).ToArray());
 		Write("achievements", 0, 0, 0, 0, 0, 0, 49, 9);
@@ -41,7 +41,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void J2_ContinueSavedGameLoadsTheSavedLevelWithItsChoices()
+	public void ContinueSavedGameLoadsTheSavedLevelWithItsChoices()
 	{
 		Write("save", "RI Lymph Node", 2, 3, 1);
 		OpenMenu();
@@ -55,7 +55,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void J2_AStoryLevelSaveReadsNoChoices()
+	public void AStoryLevelSaveReadsNoChoices()
 	{
 		Write("save", "Level 5", 2, 3, 1);
 		OpenMenu();
@@ -66,7 +66,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void J3_NewGameOpensTheTutorialUntilLevelOneIsComplete()
+	public void NewGameOpensTheTutorialUntilLevelOneIsComplete()
 	{
 		OpenMenu();
 		Host.Frame();
@@ -82,7 +82,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void J4_RandomInfectionPageLoadsTheChosenSetting()
+	public void RandomInfectionPageLoadsTheChosenSetting()
 	{
 		OpenMenu();
 		Host.Frame();
@@ -99,7 +99,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void J4_RandomInfectionSceneSetsTheChoicesThatTheLevelReads()
+	public void RandomInfectionSceneSetsTheChoicesThatTheLevelReads()
 	{
 		Put<RandomInfectionMenu>(set: m => { m.gameObject.AddComponent<AudioSource>(); m.beep = Clip("beep"); });
 		Host.Frame();
@@ -112,7 +112,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void J5_AchievementsPageShowsProgressAndScrolls()
+	public void AchievementsPageShowsProgressAndScrolls()
 	{
 		Write("achievements", 0, 0, 0, 0, 0, 0, 120, 0);
 		OpenMenu();
@@ -131,7 +131,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void J5_AchievementGuiShowsTheGamesProgress()
+	public void AchievementGuiShowsTheGamesProgress()
 	{
 		Main_Menu.pathogensDestroyed = 60;
 		Main_Menu.levelsComplete[11] = true;
@@ -153,7 +153,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void J6_GlossaryDrawsEntriesInTheAlternativeFont()
+	public void GlossaryDrawsEntriesInTheAlternativeFont()
 	{
 		OpenMenu();
 		Menu.entries = new[] { "Macrophage", "B Cell", "Neutrophil" };
@@ -168,7 +168,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void J7_SettingsPageChangesAndSavesTheSettings()
+	public void SettingsPageChangesAndSavesTheSettings()
 	{
 		OpenMenu();
 		Host.Frame();
@@ -191,7 +191,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void J7_ResetCellInformationClearsTheFileAndFlags()
+	public void ResetCellInformationClearsTheFileAndFlags()
 	{
 		Write("cells_encountered", Enumerable.Repeat((object)1, 17).ToArray());
 		OpenMenu();
@@ -204,7 +204,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void J8_CreditsPageAndScroll()
+	public void CreditsPageAndScroll()
 	{
 		OpenMenu();
 		Menu.creditCategories = new[] { "Programming", "Art" };
@@ -218,7 +218,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void J9_QuitEndsTheApplication()
+	public void QuitEndsTheApplication()
 	{
 		OpenMenu();
 		Main_Menu.firstOpen = false;
@@ -241,7 +241,7 @@ public class MenuTests : SceneTest
 	});
 
 	[Fact]
-	public void J10_PauseSaveAndRestart()
+	public void PauseSaveAndRestart()
 	{
 		Thing("Bacterium");
 		PutPausemenu();
@@ -265,7 +265,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void J10_ReviewInstructionsHidesTheHudAndQuitOpensTheMenu()
+	public void ReviewInstructionsHidesTheHudAndQuitOpensTheMenu()
 	{
 		PutPausemenu();
 		Pausemenu.paused = true;
@@ -290,7 +290,7 @@ public class MenuTests : SceneTest
 	});
 
 	[Fact]
-	public void J11_LoadingScreenShowsTheLevelUntilContinue()
+	public void LoadingScreenShowsTheLevelUntilContinue()
 	{
 		Host.SceneNames.AddRange(Enumerable.Range(0, 30).Select(i => "Scene " + i));
 		Host.PlaceScene = level =>
@@ -324,7 +324,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void J11_LevelSlotsOfTheMap()
+	public void LevelSlotsOfTheMap()
 	{
 		var screen = PutLoadingScreen();
 		int[] slots = { 0, 1, 1, 1, 2, 2, 3, 3, 3, 4, 4, 5, 5, 6, 6, 7, 7, 8, 8, 8, 9, 9, 10, 10, 11, 11, 12, 13, 14 };
@@ -332,7 +332,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void J12_SaveAndQuitMenu()
+	public void SaveAndQuitMenu()
 	{
 		(Main_Menu.enemyChoice, Main_Menu.randomEnemy) = (1, 2);
 		System.Action put = () => Put<SaveAndQuitMenu>(set: m => { m.thisLevel = "Level 3"; m.nextLevel = "Level 4"; m.beep = Clip("beep"); });
@@ -348,7 +348,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void J13_ReturnButtonsOpenTheMainMenu()
+	public void ReturnButtonsOpenTheMainMenu()
 	{
 		Put<MainMenuButton>(set: b => b.beep = Clip("beep"));
 		Host.Click("Main Menu");
@@ -365,7 +365,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void J14_SplashAndLevelChanges()
+	public void SplashAndLevelChanges()
 	{
 		Put<Make_Fullscreen>();
 		Put<SplashLogo>(set: s => { s.logo = Blank("logo"); s.timeToFade = 1; s.timeBreak = 1; });

@@ -5,11 +5,11 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>Section B of the jobs: progress and achievements.</summary>
+/// <summary>Progress and achievements.</summary>
 public class ProgressTests : SceneTest
 {
 	[Fact]
-	public void J15_AchievementFilesRoundTrip()
+	public void AchievementFilesRoundTrip()
 	{
 		object[] achievements = { 1, 0, 1, 0, 1, 0, 42, 3 };
 		object[] levels = Enumerable.Range(0, 13).Select(i => (object)(i % 3 == 0 ? 1 : 0)).ToArray();
@@ -32,7 +32,7 @@ public class ProgressTests : SceneTest
 	}
 
 	[Fact]
-	public void J16_PathogenAchievementsAtFiftyAndTwoHundred()
+	public void PathogenAchievementsAtFiftyAndTwoHundred()
 	{
 		var prefab = Popup<PathogenAchievement>(p => { p.alert = Clip("alert"); p.achievementImages = Blanks("medal", 2); });
 		Main_Menu.pathogensDestroyed = 48;
@@ -62,7 +62,7 @@ public class ProgressTests : SceneTest
 	});
 
 	[Fact]
-	public void J17_VictoryWhenNoChosenEnemyIsLeft()
+	public void VictoryWhenNoChosenEnemyIsLeft()
 	{
 		Main_Menu.enemyChoice = 1;
 		var bacterium = Thing("Bacterium 2");
@@ -80,7 +80,7 @@ public class ProgressTests : SceneTest
 	}
 
 	[Fact]
-	public void J17_VictoryWaitsForTimeOutAndCountsTowardOnGuard()
+	public void VictoryWaitsForTimeOutAndCountsTowardOnGuard()
 	{
 		Main_Menu.enemyChoice = 2;
 		Main_Menu.randomPlays = 9;
@@ -95,7 +95,7 @@ public class ProgressTests : SceneTest
 	}
 
 	[Fact]
-	public void J17_OnGuardAchievementAtTenRandomPlays()
+	public void OnGuardAchievementAtTenRandomPlays()
 	{
 		var prefab = Popup<OnGuardAchievement>(p => { p.alert = Clip("alert"); p.achievementImage = Blank("shield"); });
 		Main_Menu.randomPlays = 8;
@@ -111,7 +111,7 @@ public class ProgressTests : SceneTest
 	}
 
 	[Fact]
-	public void J18_LoadOnMinCompletesTheLevelWithItsAchievement()
+	public void LoadOnMinCompletesTheLevelWithItsAchievement()
 	{
 		var bacterium = Thing("Bacterium");
 		Put<LoadOnMin>(set: l => { l.targetTag = "Bacterium"; l.thisLevel = 11; l.levelToLoad = 6; l.timeOut = 0.5f; l.alert = Clip("alert"); l.achievementImages = Blanks("medal", 3); });
@@ -129,7 +129,7 @@ public class ProgressTests : SceneTest
 	}
 
 	[Fact]
-	public void J18_LoadOnMinWithoutAchievementLoadsAfterTimeOut()
+	public void LoadOnMinWithoutAchievementLoadsAfterTimeOut()
 	{
 		Main_Menu.achievementsComplete[3] = true;
 		Put<LoadOnMin>(set: l => { l.targetTag = "Bacterium"; l.thisLevel = 12; l.levelToLoad = 7; l.timeOut = 0.5f; });
@@ -141,7 +141,7 @@ public class ProgressTests : SceneTest
 	}
 
 	[Fact]
-	public void J18_AchievementPopupOnThePlayersExit()
+	public void AchievementPopupOnThePlayersExit()
 	{
 		for (int i = 0; i < 12; i++) Main_Menu.levelsComplete[i] = true;
 		Main_Menu.achievementsComplete[3] = true;
@@ -159,7 +159,7 @@ public class ProgressTests : SceneTest
 	}
 
 	[Fact]
-	public void J18_AchievementsForLevelsElevenAndTwelve()
+	public void AchievementsForLevelsElevenAndTwelve()
 	{
 		foreach (var (level, achievement, text) in new[] { (11, 2, "Champion of Health"), (12, 3, "The Deadly Wave") })
 		{
